@@ -1,0 +1,561 @@
+using System;
+using System.ComponentModel;
+using System.Drawing;
+using System.Drawing.Drawing2D;
+using System.Drawing.Imaging;
+using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
+using Outlook = Microsoft.Office.Interop.Outlook;
+
+namespace VALVOBEX.QuickReport
+{
+	/// <summary>
+	/// Extends the standard ListViewItem class to offer functionality for paging with thumbnails
+	/// </summary>
+	public class ReportListViewItem : ListViewItem
+	{
+
+		#region Private Members
+		private System.ComponentModel.IContainer components;
+		private string[] irFilenames;
+		private string[] photoFilenames;
+		private Bitmap[] irImages;
+		private Bitmap[] photoImages;
+		private Rectangle[] irImagesRect;
+		private Rectangle[] photoImagesRect;
+		private Rectangle nopArea;
+		private int irCount;
+		private int photoCount;
+		/// <summary>
+		/// Static: all items share one image reader, so the most recent OpenImage call decides what
+		/// IsIR, IsPhoto and Thumbnail return.
+		/// </summary>
+		private static ImageHelper reportImage = new ImageHelper();// object for reading, rendering and converting the r2i into something usefull
+		private static System.Drawing.Imaging.ImageAttributes imageAttr = new ImageAttributes();
+
+		private static Pen selectedPen = new Pen(Brushes.DarkBlue, 3.0F);
+
+
+		private static Bitmap irNop;
+        private static Bitmap photoNop;
+		private static Size imageArea;
+		/// <summary>
+		/// Static: one slot per image, IR slots first and photos after them. X selects the column
+		/// (0 left, 1 right) and Y is the pixel offset from the top of the page.
+		/// </summary>
+		private static Point[] ifdOffset;
+
+		// easy reference to images at this point
+		private enum ObjectType { IR, Photo, None }
+		
+        private void InitializeComponent()
+		{
+			this.components = new System.ComponentModel.Container();
+		}
+
+		#endregion
+		#region Constructors
+		
+		/// <summary>
+		/// The layout supports 1 to 8 images in total (irCount + photoCount). Any other total
+		/// leaves the offsets and image area unset.
+		/// </summary>
+		public ReportListViewItem(int irCount, int photoCount) 
+		{
+			this.irCount = irCount;
+			this.photoCount = photoCount;
+			SetUpImageAreaAndPositions();
+			
+			// Magenta pixels are drawn as transparent.
+			imageAttr.SetColorKey(Color.FromArgb(255, 0, 255), Color.FromArgb(255, 0, 255), ColorAdjustType.Default);
+			reportImage.ImageArea = new Rectangle(0, 0, imageArea.Width, imageArea.Height);
+
+			
+			// Init nop images
+			LoadNoppisar();
+			// The placeholder size is derived from the IR placeholder bitmap, so it depends on
+			// LoadNoppisar having loaded it.
+			nopArea = GetThumbnailRect(irNop.Width, irNop.Height);
+
+			// init strings
+			irFilenames = new string[irCount];
+			photoFilenames = new string[photoCount];
+			irImages = new Bitmap[irCount];
+			photoImages = new Bitmap[photoCount];
+
+			irImagesRect = new Rectangle[irCount];
+			photoImagesRect = new Rectangle[photoCount];
+
+			// loop filenames
+			for (int i = 0; i < irCount; i++)
+			{
+				irFilenames[i] = string.Empty;
+				irImagesRect[i] = Rectangle.Empty;
+			}
+
+			for (int i = 0; i < photoCount; i++)
+			{
+				photoFilenames[i] = string.Empty;
+				photoImagesRect[i] = Rectangle.Empty;
+			}
+		}
+		
+		#endregion
+		
+		#region ImageAreaAndPositions
+		/// <summary>
+		/// Chooses the slot positions and the maximum thumbnail size for the total image count.
+		/// Four or more images use two columns, which DrawImages expects.
+		/// </summary>
+		private void SetUpImageAreaAndPositions()
+		{
+			ifdOffset = new Point[irCount+photoCount];
+			switch(irCount + photoCount)
+			{
+				case 1:
+					ifdOffset[0] = new Point(0, 8);
+					imageArea = new Size(100, 100);
+					break;
+				case 2:
+					ifdOffset[0] = new Point(0, 8);
+					ifdOffset[1] = new Point(0, 88);
+					imageArea = new Size(100, 70);
+					break;
+				case 3:
+					ifdOffset[0] = new Point(0, 4);
+					ifdOffset[1] = new Point(0, 67);
+					ifdOffset[2] = new Point(0, 130);
+					imageArea = new Size(100, 58);
+					break;
+				case 4:
+					ifdOffset[0] = new Point(0, 4);
+					ifdOffset[1] = new Point(0, 65);
+					ifdOffset[2] = new Point(1, 4);
+					ifdOffset[3] = new Point(1, 65);
+					imageArea = new Size(65, 60);
+					break;
+				case 5:
+					ifdOffset[0] = new Point(0, 4);
+					ifdOffset[1] = new Point(0, 65);
+					ifdOffset[2] = new Point(0, 130);
+					ifdOffset[3] = new Point(1, 4);
+					ifdOffset[4] = new Point(1, 65);
+					imageArea = new Size(70, 60);
+					break;
+				case 6:
+					ifdOffset[0] = new Point(0, 4);
+					ifdOffset[1] = new Point(0, 65);
+					ifdOffset[2] = new Point(0, 130);
+					ifdOffset[3] = new Point(1, 4);
+					ifdOffset[4] = new Point(1, 65);
+					ifdOffset[5] = new Point(1, 130);
+					imageArea = new Size(70, 60);
+					break;
+				case 7:
+					ifdOffset[0] = new Point(0, 4);
+					ifdOffset[1] = new Point(0, 48);
+					ifdOffset[2] = new Point(0, 92);
+					ifdOffset[3] = new Point(0, 136);
+					ifdOffset[4] = new Point(1, 4);
+					ifdOffset[5] = new Point(1, 48);
+					ifdOffset[6] = new Point(1, 92);
+					imageArea = new Size(70, 40);
+					break;
+				case 8:
+					ifdOffset[0] = new Point(0, 4);
+					ifdOffset[1] = new Point(0, 48);
+					ifdOffset[2] = new Point(0, 92);
+					ifdOffset[3] = new Point(0, 136);
+					ifdOffset[4] = new Point(1, 4);
+					ifdOffset[5] = new Point(1, 48);
+					ifdOffset[6] = new Point(1, 92);
+					ifdOffset[7] = new Point(1, 136);
+					imageArea = new Size(70, 40);
+					break;
+			}
+		}
+		#endregion
+		#region Properties
+		public int IRCount { get { return irCount; } }
+		public int PhotoCount { get {return photoCount;} }
+
+		
+		#endregion
+
+		#region Drawing
+		public void DrawItem(DrawListViewItemEventArgs e, Font font)
+		{
+			// Draw filled rectangle
+			Graphics graph = e.Graphics;
+			Rectangle rcBound = e.Bounds;
+			rcBound.Inflate(-10, -2);
+			// Leaves 20 pixels below the page rectangle for the "Page n" caption.
+			rcBound.Height = rcBound.Height - 20;
+			graph.FillRectangle( Brushes.WhiteSmoke, rcBound);
+			
+			if(Selected)	
+				graph.DrawRectangle(selectedPen, rcBound);
+			else
+				graph.DrawRectangle(Pens.DarkGray, rcBound);
+
+			// Draw all thumbnails
+			DrawImages(e, rcBound);
+			
+
+			// Draw caption
+			int pageNo = e.ItemIndex+1;
+			string caption = StringResources.GetResourceString("STRING_PAGE");
+			caption +=" ";
+			caption +=pageNo.ToString();
+			SizeF size = graph.MeasureString(caption, font);
+			float xpos = e.Bounds.Left + (e.Bounds.Width - size.Width)/2;
+			float ypos = e.Bounds.Bottom - size.Height - 4;
+
+			if(Selected) 
+			{
+				// Draw selectedrectangle for text
+				graph.FillRectangle( Brushes.DarkBlue, xpos-1, ypos-1, size.Width+2, size.Height+2);
+				graph.DrawString(caption, font, Brushes.WhiteSmoke, xpos, ypos);
+			}
+			else
+			{
+				graph.DrawString(caption, font, Brushes.Black, xpos, ypos);
+			}
+		}
+
+		private void DrawImages(DrawListViewItemEventArgs e, Rectangle paperRect)
+		{
+			Graphics graph = e.Graphics;
+			int next = 0;
+			// More than 3 images use two columns, matching the layouts with X == 1 in
+			// SetUpImageAreaAndPositions.
+			bool dualColumns = (irCount + photoCount) > 3;
+			int xMiddle = (int)Math.Round(paperRect.Width/2.0);
+
+			// The next counter carries on from the IR slots into the photo slots, so photos use
+			// the offsets that follow the IR ones. The limit of 7 caps drawing at the 8 available
+			// layout slots.
+			for(int i = 0; (i < irCount) && (next <= 7); next++, i++)
+			{
+				if (irImages[i] != null)
+				{
+					// center image 
+					int xPos;
+					if (dualColumns)
+					{
+						xPos = paperRect.Left + (xMiddle - irImages[i].Width)/2;
+						if(ifdOffset[next].X == 1)
+							xPos += xMiddle;
+					}
+					else
+						xPos = paperRect.Left + (paperRect.Width - irImages[i].Width)/2;
+
+					int yPos = (paperRect.Top + ifdOffset[next].Y);
+					// The rectangle is stored so GetObjectType can hit-test drops against what is
+					// actually drawn. A slot that has not been drawn yet keeps Rectangle.Empty and
+					// never matches.
+					irImagesRect[i] = new Rectangle(xPos, yPos, irImages[i].Width, irImages[i].Height);
+					graph.DrawImage(irImages[i], xPos, yPos);
+				}
+				else if (irNop != null)
+				{
+					// center image 
+					int xPos;
+					if (dualColumns)
+					{
+						xPos = paperRect.Left + (xMiddle - nopArea.Width)/2;
+						if(ifdOffset[next].X == 1)
+							xPos += xMiddle;
+					}
+					else
+						xPos = paperRect.Left + (paperRect.Width - nopArea.Width)/2;
+
+					// calc pos
+					int yPos = paperRect.Top + ifdOffset[next].Y;
+					irImagesRect[i] = new Rectangle(xPos, yPos, nopArea.Width, nopArea.Height);
+					
+					graph.DrawImage(irNop, irImagesRect[i], 
+						new Rectangle(0, 0, irNop.Width, irNop.Height), 
+						GraphicsUnit.Pixel);
+				}
+				
+			}
+
+			for (int i = 0; (i < photoCount) && (next <= 7); next++, i++)
+			{
+				if(photoImages[i] != null)
+				{
+					// center image 
+					int xPos;
+					if (dualColumns)
+					{
+						xPos = paperRect.Left + (xMiddle - photoImages[i].Width)/2;
+						if(ifdOffset[next].X == 1)
+							xPos += xMiddle;
+					}
+					else
+						xPos = paperRect.Left + (paperRect.Width - photoImages[i].Width)/2;
+
+					int yPos = (paperRect.Top + ifdOffset[next].Y);
+					photoImagesRect[i] = new Rectangle(xPos, yPos, photoImages[i].Width, photoImages[i].Height);
+					graph.DrawImage(photoImages[i], xPos, yPos);
+				}
+				else if (photoNop != null)
+				{
+					// center image 
+					int xPos;
+					if (dualColumns)
+					{
+						xPos = paperRect.Left + (xMiddle - nopArea.Width)/2;
+						if(ifdOffset[next].X == 1)
+							xPos += xMiddle;
+					}
+					else
+						xPos = paperRect.Left + (paperRect.Width - nopArea.Width)/2;
+
+					// calc pos
+					int yPos = paperRect.Top + ifdOffset[next].Y;
+					photoImagesRect[i] = new Rectangle(xPos, yPos, nopArea.Width, nopArea.Height);
+					
+					graph.DrawImage(photoNop, photoImagesRect[i],  new Rectangle(0, 0, photoNop.Width, photoNop.Height), GraphicsUnit.Pixel);
+				}
+				
+			}
+		}
+		#endregion
+		#region Methods
+		/// <summary>
+		/// Positions outside the slot range, and files that are neither IR nor photo, are ignored
+		/// without error.
+		/// </summary>
+		public void InsertImage(string fileName, int pos)
+		{
+			// Check if it is a valid IR or photo file
+			if (reportImage.OpenImage(fileName))
+			{
+				if (reportImage.IsIR)
+				{
+					if((pos >= 0) && (pos <= irFilenames.GetUpperBound(0)))
+					{
+						irFilenames[pos] = fileName;
+						irImages[pos] = reportImage.Thumbnail; 
+						
+					}
+				}
+				else if (reportImage.IsPhoto)
+				{
+					if((pos >= 0) && (pos <= photoFilenames.GetUpperBound(0)))
+					{
+						photoFilenames[pos] = fileName;
+						photoImages[pos] = reportImage.Thumbnail;
+					}
+				}
+			}
+			
+		}
+
+		public DragDropEffects DragOver(ReportListView parent, DragEventArgs drgevent, Rectangle rcBounds)
+		{
+			Point pt = parent.PointToClient(new Point(drgevent.X, drgevent.Y));
+			int pos;
+			ObjectType objType = GetObjectType(pt, out pos);
+			if(objType == ObjectType.None)
+				return DragDropEffects.None;
+
+			DragDropEffects ddeffect = DragDropEffects.None;
+			
+			if(drgevent.Data.GetDataPresent(DataFormats.FileDrop, false))
+			{
+
+				string[] fileNames = (string[])drgevent.Data.GetData(DataFormats.FileDrop);
+				
+				// we only allow for one file per drop
+				if ((fileNames.GetUpperBound(0) == 0) && reportImage.OpenImage(fileNames[0]))
+				{
+					if (reportImage.IsIR && objType == ObjectType.IR)
+					{
+						ddeffect = DragDropEffects.Copy;
+					}
+					else if (objType == ObjectType.Photo)
+					{
+						string ext = Path.GetExtension(fileNames[0]);
+						ext = ext.ToLower();
+						if(ext.EndsWith("jpg") || ext.EndsWith("jpeg") || ext.EndsWith("bmp"))
+							ddeffect = DragDropEffects.Copy;
+					}
+				}
+			}
+			return ddeffect;
+		}
+
+		public void Drop(ReportListView parent, DragEventArgs drgevent, Rectangle rcBounds)
+		{
+			Point pt = parent.PointToClient(new Point(drgevent.X, drgevent.Y));
+
+			int pos;
+			ObjectType objType = GetObjectType(pt, out pos);
+			if(objType == ObjectType.None)
+				return;
+
+			if(drgevent.Data.GetDataPresent(DataFormats.FileDrop, false))
+			{
+				string[] fileNames = (string[])drgevent.Data.GetData(DataFormats.FileDrop);
+				// we only allow one file per file drop
+				if ((fileNames.GetUpperBound(0) == 0) && reportImage.OpenImage(fileNames[0]))
+				{
+					if (reportImage.IsIR && objType == ObjectType.IR)
+					{
+						SetIrImage(fileNames[0], pos);
+						irImages[pos] = reportImage.Thumbnail;
+					}
+					else if (objType == ObjectType.Photo)
+					{
+						string ext = Path.GetExtension(fileNames[0]);
+						ext = ext.ToLower();
+						if(ext.EndsWith("jpg") || ext.EndsWith("jpeg") || ext.EndsWith("bmp"))
+						{
+							SetPhoto(fileNames[0], pos);
+							photoImages[pos] = reportImage.Thumbnail;
+						}
+					}
+				}
+			}
+		}
+
+		public void SetIrImage(string fileName, int pos)
+		{
+			if((pos >= 0) && (pos <= irFilenames.GetUpperBound(0)))
+				irFilenames[pos] = fileName;
+		}
+
+		public string GetIrImage(int pos)
+		{
+			string fileName = string.Empty;
+			if((pos >= 0) && (pos <= irFilenames.GetUpperBound(0)))			
+				fileName = irFilenames[pos];
+
+			return fileName;
+		}
+
+		public void SetPhoto(string fileName, int pos)
+		{
+			if((pos >= 0) && (pos <= photoFilenames.GetUpperBound(0)))
+				photoFilenames[pos] = fileName;
+		}
+		
+		public string GetPhoto(int pos)
+		{
+			string fileName = string.Empty;
+			if((pos >= 0) && (pos <= photoFilenames.GetUpperBound(0)))			
+				fileName = photoFilenames[pos];
+
+			return fileName;
+		}
+
+		/// <summary>
+		/// IR slots are checked before photo slots. pos stays -1 when the result is None.
+		/// </summary>
+		private ObjectType GetObjectType(Point pt, out int pos)
+		{
+			pos = -1;
+			ObjectType objType = ObjectType.None;
+			
+			for(int i = 0; i < irCount; i++)
+			{
+				if(irImagesRect[i].Contains(pt))
+				{
+					objType = ObjectType.IR;
+					pos = i;
+					break;
+				}
+			}
+			if(objType == ObjectType.None)
+			{
+				for (int i = 0; i < photoCount; i++)
+				{
+					if(photoImagesRect[i].Contains(pt))
+					{
+						objType = ObjectType.Photo;
+						pos = i;
+						break;
+					}
+				}
+			}
+
+			return objType;
+		}
+
+		/// <summary>
+		/// Placeholders are static and loaded only once. A missing resource leaves them null, and
+		/// their slots are then not drawn.
+		/// </summary>
+		private void LoadNoppisar()
+		{
+			
+			// Initialize IR nop image. This image is one pixel and
+			// might need to be stretched to appropriate size. The reason
+			// we don't create a 100x100 pixel image is that we don't know
+			// how big the image area's is going to be. If raise image area
+			// you don't want to do a new pixel by pixel scale at that time
+			if(irNop == null)
+			{
+				Assembly thisAsm =Assembly.GetExecutingAssembly();
+				System.IO.Stream s = thisAsm.GetManifestResourceStream("VALVOBEX.QuickReport.Images.IR.bmp");
+				if(s !=null)
+				{
+					Image img = Image.FromStream(s);
+					irNop = new Bitmap(img);
+				}
+			}
+			if(photoNop == null)
+			{
+				Assembly thisAsm =Assembly.GetExecutingAssembly();
+				System.IO.Stream s = thisAsm.GetManifestResourceStream("VALVOBEX.QuickReport.Images.Photo.bmp");
+				if(s !=null)
+				{
+					Image img = Image.FromStream(s);
+					photoNop = new Bitmap(img);
+				}
+			}
+		}
+		
+		/// <summary>
+		/// Fits the original size into the image area and keeps the aspect ratio without scaling
+		/// up. For example, 320x240 into a 100x70 area first gives 100x75. The height is too large,
+		/// so it becomes 70, and the width becomes round(70 x 1.333) = 93.
+		/// </summary>
+		private Rectangle GetThumbnailRect(int originalWidth, int originalHeight)
+		{
+			Rectangle area = new Rectangle(0, 0, 0 ,0);
+			float aspectRatio = ((float)originalWidth)/((float)originalHeight);
+
+			if(originalHeight >= originalWidth)
+			{
+				// get the highest first
+				area.Height = Math.Min(reportImage.ImageArea.Height, originalHeight);
+				area.Width = (int)Math.Round(area.Height*aspectRatio);
+			}
+			else
+			{
+				area.Width = Math.Min(reportImage.ImageArea.Width, originalWidth);
+				area.Height = (int)Math.Round(area.Width/aspectRatio);
+				
+				// Resize if insufficient height
+				if (area.Height > reportImage.ImageArea.Height)
+				{
+					area.Height = reportImage.ImageArea.Height;
+					area.Width = (int)Math.Round(area.Height*aspectRatio);
+				}
+			}
+
+			// Each side is clamped to at least 1 pixel so a very thin source never gives an empty
+			// rectangle.
+			area.Width = Math.Max(area.Width, 1);
+			area.Height = Math.Max(area.Height, 1);
+			return area;
+		}
+		#endregion
+		
+	}
+}
