@@ -202,8 +202,8 @@ namespace VALVOBEX.QuickReport
             // Only the first alarm, at index 0, is edited; any others are left untouched.
             if (m_alarmInterface.Count > 0)
             {
-                m_alarmInterface.GetIdFromIndex(0, out m_alarmID);
-                m_alarmInterface.GetAlarmType(m_alarmID, out m_alarmType);
+                m_alarmInterface.GetIdFromIndex(0, ref m_alarmID);
+                m_alarmInterface.GetAlarmType(m_alarmID, ref m_alarmType);
                 if (m_alarmType == AlarmType.ALMT_DEWPOINT)
                 {
                     relHum = 0;

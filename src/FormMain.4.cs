@@ -10,7 +10,6 @@ using IRViewerLib;
 using IRSDKLib;
 using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
-using nspring;
 using ValvobexBSWObjects;
 using VALVOBEX.QuickReport.Forms;
 using VALVOBEX.QuickReport.Properties;

@@ -202,7 +202,7 @@ namespace VALVOBEX.QuickReport {
             } else if (m_IRViewer.Visible) {
                 // Setup...
                 IRSDKLib.IDib dib = (IRSDKLib.IDib)m_IRViewer.IRSDK;
-                int hBitmap;
+                long hBitmap;
                 IRSDKLib.IImage2 image = (IRSDKLib.IImage2)m_IRViewer.IRSDK;
                 // The requested width and height are overwritten here, so for IR images the
                 // caller's size only matters for the plain thumbnail path, where the native size
@@ -273,12 +273,12 @@ namespace VALVOBEX.QuickReport {
         private void m_fileView_AfterItemAdd(object sender, LogicNP.FileViewControl.FileViewEventArgs e) {
             try {
                 bool imageFound = false;
-                // The index is 1-based to match the navigator range and the "X of Y" label;
-                // GetListItem is 0-based, hence ind - 1.
+                // The index is 1-based to match the navigator range and the "X of Y" label,
+                // as GetListItem is.
                 int ind = 1;
                 for (; ind <= m_fileView.ItemCount; ind++) {
                     // Path comparison ignores case, as Windows file paths do.
-                    if (String.Compare(m_imagePath, m_fileView.GetListItem(ind - 1).Path, true) == 0) {
+                    if (String.Compare(m_imagePath, m_fileView.GetListItem(ind).Path, true) == 0) {
                         imageFound = true;
                         break;
                     }

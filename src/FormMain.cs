@@ -22,7 +22,6 @@ using System.Net.Mail;
 using VALVOBEX.QuickReport.Controls;
 using VALVOBEX.QuickReport.Properties;
 using System.Threading;
-using Valvobex.ThermaDrawing.Dialogs;
 
 using NSpring.Logging;
 
@@ -65,7 +64,12 @@ namespace VALVOBEX.QuickReport
 			DrawToolSpot,
 			DrawToolFSpot,
 			DrawToolArea,
-			DrawToolLine
+			DrawToolLine,
+			DrawToolFlyingSpot,
+			DrawToolBoxArea,
+			DrawToolIsothermAbove,
+			DrawToolIsothermBelow,
+			DrawToolIsothermInterval
 		};
 
         #endregion
@@ -389,8 +393,8 @@ namespace VALVOBEX.QuickReport
             StringResources.LoadLanguage(Properties.Settings.Default.Culture);
             LoadResourceStrings();
 
-		    // Index 1 is the text comments page of the info tabs.
-		    m_tabControlInfo.SelectedIndex = 1;//make textcomments visible in startup
+		    // Index 0 is the text comments page of the info tabs.
+		    m_tabControlInfo.SelectedIndex = 0;//make textcomments visible in startup
 
             m_fileView.FilePattern = ImageExtensions;
            

@@ -137,6 +137,10 @@ namespace VALVOBEX.QuickReport
 		public const string UnitMeter = "UNIT_METER";
 		public const string UnitFeet = "UNIT_FEET";
 		public const string UnitCelsius = "UNIT_CELSIUS";
+		// Display units shown beside temperature values
+		public const string DEGREE_CELCIUS_UNIT = "°C";
+		public const string DEGREE_FAHRENHEIT_UNIT = "°F";
+		public const string DEGREE_KELVIN_UNIT = "K";
 		public const string LabelDistance = "LABEL_DISTANCE";
 		public const string LabelTemperature = "LABEL_TEMPERATURE";
 		public const string LabelExport = "LABEL_EXPORT";
