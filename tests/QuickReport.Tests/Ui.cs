@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
 using System.Threading;
@@ -79,6 +80,68 @@ namespace QuickReport.Tests
                 Application.DoEvents();
                 Thread.Sleep(10);
             }
+        }
+
+        /// <summary>
+        /// Answers the next modal dialogs, in order, by clicking the button with each text;
+        /// the caption and label texts of each dialog answered are kept in Answered.
+        /// </summary>
+        public static void Answer(params string[] buttons)
+        {
+            Queue<string> queue = new Queue<string>(buttons);
+            List<Form> seen = new List<Form>();
+            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
+            timer.Interval = 100;
+            timer.Tick += delegate
+            {
+                foreach (Form form in Application.OpenForms)
+                {
+                    if (!form.Modal || !form.Visible || seen.Contains(form))
+                    {
+                        continue;
+                    }
+                    seen.Add(form);
+                    Answered.Add(form.Text + "\n" + Texts(form));
+                    Button button = Find(form, queue.Dequeue());
+                    button.PerformClick();
+                    if (queue.Count == 0)
+                    {
+                        timer.Dispose();
+                    }
+                    return;
+                }
+            };
+            timer.Start();
+        }
+
+        public static readonly List<string> Answered = new List<string>();
+
+        private static string Texts(Control control)
+        {
+            string text = control is Label || control is TextBox ? control.Text + "\n" : string.Empty;
+            foreach (Control child in control.Controls)
+            {
+                text += Texts(child);
+            }
+            return text;
+        }
+
+        private static Button Find(Control control, string text)
+        {
+            foreach (Control child in control.Controls)
+            {
+                Button button = child as Button;
+                if (button != null && button.Text.Replace("&", "") == text)
+                {
+                    return button;
+                }
+                button = Find(child, text);
+                if (button != null)
+                {
+                    return button;
+                }
+            }
+            return null;
         }
 
         public static T Field<T>(object owner, string name)
