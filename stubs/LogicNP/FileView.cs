@@ -291,8 +291,8 @@ namespace LogicNP.FileViewControl
                     }
                     break;
                 case ShellCommands.Rename:
-                    LabelEdit = true;
-                    selected[0].BeginEdit();
+                    // After the menu that asked for it has closed and given the focus back.
+                    BeginInvoke((MethodInvoker)delegate { BeginRename(selected[0]); });
                     break;
                 case ShellCommands.PropertiesDialog:
                     foreach (ListItem item in selected)
@@ -306,26 +306,52 @@ namespace LogicNP.FileViewControl
             }
         }
 
-        protected override void OnAfterLabelEdit(LabelEditEventArgs e)
+        /// <summary>Edits the name in place: Enter or leaving the box renames the file, Escape keeps it.</summary>
+        private void BeginRename(ListItem item)
         {
-            base.OnAfterLabelEdit(e);
-            LabelEdit = false;
-            if (string.IsNullOrEmpty(e.Label))
+            TextBox box = new TextBox();
+            box.Text = item.Text;
+            box.Bounds = item.GetBounds(ItemBoundsPortion.Label);
+            bool done = false;
+            MethodInvoker end = delegate
             {
-                return;
-            }
-            ListItem item = (ListItem)Items[e.Item];
-            string newPath = Path.Combine(Path.GetDirectoryName(item.Path), e.Label);
-            try
+                if (done)
+                {
+                    return;
+                }
+                done = true;
+                Controls.Remove(box);
+                if (box.Text.Length > 0 && box.Text != item.Text)
+                {
+                    try
+                    {
+                        string newPath = Path.Combine(Path.GetDirectoryName(item.Path), box.Text);
+                        File.Move(item.Path, newPath);
+                        item.Path = newPath;
+                        item.Text = box.Text;
+                    }
+                    catch (Exception ex)
+                    {
+                        MessageBox.Show(ex.Message);
+                    }
+                }
+                Focus();
+            };
+            box.KeyDown += delegate(object sender, KeyEventArgs e)
             {
-                File.Move(item.Path, newPath);
-                item.Path = newPath;
-            }
-            catch (Exception ex)
-            {
-                e.CancelEdit = true;
-                MessageBox.Show(ex.Message);
-            }
+                if (e.KeyCode == Keys.Escape)
+                {
+                    box.Text = item.Text;
+                }
+                if (e.KeyCode == Keys.Enter || e.KeyCode == Keys.Escape)
+                {
+                    end();
+                }
+            };
+            box.LostFocus += delegate { end(); };
+            Controls.Add(box);
+            box.SelectAll();
+            box.Focus();
         }
     }
 }

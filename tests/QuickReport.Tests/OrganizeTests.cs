@@ -95,12 +95,11 @@ namespace QuickReport.Tests
                 files.Focus();
                 files.GetListItem(1).Selected = true;
                 Click(form, "menuFileRename");
-                Assert.True(files.LabelEdit);
-                typeof(ListView).GetMethod("OnAfterLabelEdit", BindingFlags.Instance | BindingFlags.NonPublic)
-                    .Invoke(files, new object[] { new LabelEditEventArgs(0, "DC_0009.jpg") });
-                Assert.True(File.Exists(Path.Combine(folder, "DC_0009.jpg")));
+                TextBox name = (TextBox)files.Controls[files.Controls.Count - 1];
+                name.Text = "DC_0009.jpg";
                 files.Focus();
                 Ui.Pump();
+                Assert.True(File.Exists(Path.Combine(folder, "DC_0009.jpg")));
 
                 Ui.Answer("OK");
                 Click(form, "menuFileProperties");

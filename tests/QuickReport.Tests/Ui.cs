@@ -17,11 +17,15 @@ namespace QuickReport.Tests
     /// </summary>
     public static class Ui
     {
-        public static readonly string Home = Path.Combine(Path.GetTempPath(), "qr-tests-" + Guid.NewGuid().ToString("N"));
+        public static readonly string Home = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "test-home");
         private static readonly Control s_invoker;
 
         static Ui()
         {
+            if (Directory.Exists(Home))
+            {
+                Directory.Delete(Home, true);
+            }
             Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", Path.Combine(Home, "registry"));
             Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(Home, "config"));
             Environment.SetEnvironmentVariable("XDG_DATA_HOME", Path.Combine(Home, "data"));
