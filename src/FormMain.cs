@@ -582,6 +582,8 @@ namespace VALVOBEX.QuickReport
 			toolStripContainer1.SuspendLayout();
 			mainMenu.Visible = true;
 			mainMenuTab2.Visible = false;
+			// The visible menu takes the top row; Mono's tool strip panel keeps a row for a hidden strip.
+			mainMenu.Location = Point.Empty;
 			toolStripContainer1.ResumeLayout();
 
 			// Leaving the analyser for another tab stops any voice comment that is playing.
@@ -612,6 +614,7 @@ namespace VALVOBEX.QuickReport
 			toolStripContainer1.SuspendLayout();
 			mainMenu.Visible = false;
 			mainMenuTab2.Visible = true;
+			mainMenuTab2.Location = Point.Empty;
 			toolStripContainer1.ResumeLayout();
 
 			UpdateDrawTools();
@@ -684,6 +687,8 @@ namespace VALVOBEX.QuickReport
 			menuFileNewFolder.Enabled = false;
 			mainMenu.Visible = true;
 			mainMenuTab2.Visible = false;
+			// The visible menu takes the top row; Mono's tool strip panel keeps a row for a hidden strip.
+			mainMenu.Location = Point.Empty;
 			toolStripContainer1.ResumeLayout();
 
 			// The shared file view is placed in the report tab.

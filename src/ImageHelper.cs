@@ -29,8 +29,11 @@ namespace VALVOBEX.QuickReport
 
 		public bool IsFusionImage { get { return m_isFusion; } }
 
+		// Extensions of the photos the program shows; the photo viewer finds out whether it can read one.
+		private static readonly string[] PhotoExtensions = { ".jpg", ".jpeg", ".bmp", ".tif", ".tiff", ".png", ".gif" };
+
 		/// <summary>
-		/// Returns false when the file is neither an IR image nor a picture that can be read.
+		/// Returns false when the file is neither an IR image nor has the extension of a photo.
 		/// </summary>
 		public bool OpenImage(string fileName)
 		{
@@ -48,10 +51,7 @@ namespace VALVOBEX.QuickReport
 					}
 					return true;
 				}
-				using (Image image = Image.FromFile(fileName))
-				{
-					m_isPhoto = true;
-				}
+				m_isPhoto = Array.IndexOf(PhotoExtensions, Path.GetExtension(fileName).ToLowerInvariant()) >= 0;
 			}
 			catch
 			{

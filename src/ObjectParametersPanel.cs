@@ -675,6 +675,7 @@ namespace VALVOBEX.QuickReport
 							// Reuses the single MenuItem created for this index, so when an
 							// untitled group has several entries, the same item has its Text
 							// reassigned and is added again for each one.
+							mnuMainItem = new MenuItem();
 							mnuMainItem.Text = words[0] + " = " + words[1];
 							mnuMainItem.Click += new EventHandler( MenuClick );
 							mnuContextMenu.MenuItems.Add( mnuMainItem );

@@ -22,44 +22,17 @@ namespace QuickReport.Tests
             return folder;
         }
 
-        /// <summary>Shows the main window on the given folder, runs the test, then closes the window.</summary>
-        private static void WithForm(string folder, Action<FormMain, FileView> test)
-        {
-            Ui.Run(() =>
-            {
-                FormMain form = new FormMain();
-                form.Show();
-                Ui.Pump();
-                Ui.Field<FolderView>(form, "m_folderView").SelectNode(folder, null, true);
-                FileView files = Ui.Field<FileView>(form, "m_fileView");
-                try
-                {
-                    test(form, files);
-                }
-                finally
-                {
-                    form.Close();
-                }
-            });
-        }
-
-        private static void Click(FormMain form, string menuItem)
-        {
-            Ui.Field<ToolStripMenuItem>(form, menuItem).PerformClick();
-            Ui.Pump();
-        }
-
         [Fact]
         public void BrowseListsTheMatchingFilesInBothViewsAndResizesThumbnails()
         {
-            WithForm(ImageFolder(), (form, files) =>
+            Ui.WithForm(ImageFolder(), (form, files) =>
             {
                 Assert.Equal(new[] { "DC_0002.jpg", "IR_0001.jpg", "IR_0003.tw" },
                     new[] { files.GetListItem(1).Text, files.GetListItem(2).Text, files.GetListItem(3).Text });
                 Assert.Equal(3, files.ItemCount);
-                Click(form, "menuViewDetails");
+                Ui.Menu(form, "menuViewDetails");
                 Assert.Equal(View.Details, files.View);
-                Click(form, "menuViewThumbnails");
+                Ui.Menu(form, "menuViewThumbnails");
                 Assert.Equal(View.LargeIcon, files.View);
                 Ui.Field<TrackBar>(form, "m_thumbnailSize").Value = 150;
                 Assert.Equal(150, files.LargeImageList.ImageSize.Width);
@@ -69,12 +42,12 @@ namespace QuickReport.Tests
         [Fact]
         public void SelectAllThenInvertSelectsNothing()
         {
-            WithForm(ImageFolder(), (form, files) =>
+            Ui.WithForm(ImageFolder(), (form, files) =>
             {
-                Click(form, "menuEditSelectAll");
+                Ui.Menu(form, "menuEditSelectAll");
                 Assert.Equal(3, files.SelectedCount);
                 files.GetListItem(2).Selected = false;
-                Click(form, "menuEditInvertSelection");
+                Ui.Menu(form, "menuEditInvertSelection");
                 Assert.Equal(1, files.SelectedCount);
                 Assert.Same(files.GetListItem(2), files.FirstSelectedItem);
             });
@@ -84,9 +57,9 @@ namespace QuickReport.Tests
         public void FileMenuCreatesRenamesDeletesAndShowsProperties()
         {
             string folder = ImageFolder();
-            WithForm(folder, (form, files) =>
+            Ui.WithForm(folder, (form, files) =>
             {
-                Click(form, "menuFileNewFolder");
+                Ui.Menu(form, "menuFileNewFolder");
                 Assert.True(Directory.Exists(Path.Combine(folder, "New Folder")));
                 FolderView tree = Ui.Field<FolderView>(form, "m_folderView");
                 tree.SelectedNode.EndEdit(false);
@@ -94,7 +67,7 @@ namespace QuickReport.Tests
                 tree.SelectNode(folder, null, true);
                 files.Focus();
                 files.GetListItem(1).Selected = true;
-                Click(form, "menuFileRename");
+                Ui.Menu(form, "menuFileRename");
                 TextBox name = (TextBox)files.Controls[files.Controls.Count - 1];
                 name.Text = "DC_0009.jpg";
                 files.Focus();
@@ -102,12 +75,12 @@ namespace QuickReport.Tests
                 Assert.True(File.Exists(Path.Combine(folder, "DC_0009.jpg")));
 
                 Ui.Answer("OK");
-                Click(form, "menuFileProperties");
+                Ui.Menu(form, "menuFileProperties");
                 Assert.StartsWith("Properties", Ui.Answered[Ui.Answered.Count - 1]);
 
                 files.Focus();
                 Ui.Answer("Yes");
-                Click(form, "menuFileDelete");
+                Ui.Menu(form, "menuFileDelete");
                 Assert.False(File.Exists(Path.Combine(folder, "DC_0009.jpg")));
                 Assert.Equal(2, files.ItemCount);
             });
@@ -118,19 +91,19 @@ namespace QuickReport.Tests
         {
             string folder = ImageFolder();
             string copies = Ui.NewFolder(), moved = Ui.NewFolder();
-            WithForm(folder, (form, files) =>
+            Ui.WithForm(folder, (form, files) =>
             {
                 files.Focus();
                 files.GetListItem(1).Selected = true;
                 files.GetListItem(3).Selected = true;
                 Settings.Default.ImageFolder = copies;
                 Ui.Answer("OK");
-                Click(form, "menuEditCopyToFolder");
+                Ui.Menu(form, "menuEditCopyToFolder");
                 Assert.Equal(new[] { "DC_0002.jpg", "IR_0003.tw" }, Array.ConvertAll(Directory.GetFiles(copies), Path.GetFileName));
 
                 Settings.Default.ImageFolder = moved;
                 Ui.Answer("OK");
-                Click(form, "menuEditMoveToFolder");
+                Ui.Menu(form, "menuEditMoveToFolder");
                 Assert.True(File.Exists(Path.Combine(moved, "IR_0003.tw")));
                 Assert.False(File.Exists(Path.Combine(folder, "IR_0003.tw")));
             });
@@ -139,7 +112,7 @@ namespace QuickReport.Tests
         [Fact]
         public void DoubleClickOnAFileOpensTheAnalyzeTab()
         {
-            WithForm(ImageFolder(), (form, files) =>
+            Ui.WithForm(ImageFolder(), (form, files) =>
             {
                 files.GetListItem(1).Selected = true;
                 typeof(Control).GetMethod("OnMouseDoubleClick", BindingFlags.Instance | BindingFlags.NonPublic)

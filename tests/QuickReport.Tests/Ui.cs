@@ -4,7 +4,10 @@ using System.IO;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
+using LogicNP.FileViewControl;
+using LogicNP.FolderViewControl;
 using Microsoft.Win32;
+using VALVOBEX.QuickReport;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -29,6 +32,7 @@ namespace QuickReport.Tests
             Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", Path.Combine(Home, "registry"));
             Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(Home, "config"));
             Environment.SetEnvironmentVariable("XDG_DATA_HOME", Path.Combine(Home, "data"));
+            Environment.SetEnvironmentVariable("QUICKREPORT_STANDIN_LOG", StandInLog);
             string output = AppDomain.CurrentDomain.BaseDirectory.TrimEnd('/') + "/";
             RegistryKey app = Registry.LocalMachine.CreateSubKey(@"SOFTWARE\VALVOBEX Systems\ThermaCAM QuickReport");
             app.SetValue("InstallDir", output);
@@ -39,6 +43,10 @@ namespace QuickReport.Tests
             {
                 invoker = new Control();
                 invoker.CreateControl();
+                System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
+                timer.Interval = 100;
+                timer.Tick += AnswerDialogs;
+                timer.Start();
                 ready.Set();
                 Application.Run();
             });
@@ -47,6 +55,12 @@ namespace QuickReport.Tests
             thread.Start();
             ready.WaitOne();
             s_invoker = invoker;
+        }
+
+        /// <summary>What the stand-ins of outside programs were started with.</summary>
+        public static string StandInLog
+        {
+            get { return Path.Combine(Home, "standins.log"); }
         }
 
         public static string AppData
@@ -58,7 +72,7 @@ namespace QuickReport.Tests
         public static void Run(Action action)
         {
             Exception error = null;
-            s_invoker.Invoke((MethodInvoker)delegate
+            IAsyncResult done = s_invoker.BeginInvoke((MethodInvoker)delegate
             {
                 try
                 {
@@ -69,6 +83,10 @@ namespace QuickReport.Tests
                     error = e;
                 }
             });
+            if (!done.AsyncWaitHandle.WaitOne(TimeSpan.FromSeconds(60)))
+            {
+                throw new TimeoutException("The UI thread is still busy after a minute: " + string.Join(" / ", Answered.ToArray()));
+            }
             if (error != null)
             {
                 throw new TargetInvocationException(error.Message, error);
@@ -87,38 +105,80 @@ namespace QuickReport.Tests
         }
 
         /// <summary>
-        /// Answers the next modal dialogs, in order, by clicking the button with each text;
-        /// the caption and label texts of each dialog answered are kept in Answered.
+        /// Answers the next modal dialogs, in order: a text clicks the button with that text, an
+        /// Action&lt;Form&gt; does what it says. The caption and label texts of each dialog are kept
+        /// in Answered; a dialog that comes when no answer is left is closed and noted as such.
         /// </summary>
-        public static void Answer(params string[] buttons)
+        public static void Answer(params object[] steps)
         {
-            Queue<string> queue = new Queue<string>(buttons);
-            List<Form> seen = new List<Form>();
-            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
-            timer.Interval = 100;
-            timer.Tick += delegate
+            foreach (object step in steps)
             {
-                foreach (Form form in Application.OpenForms)
-                {
-                    if (!form.Modal || !form.Visible || seen.Contains(form))
-                    {
-                        continue;
-                    }
-                    seen.Add(form);
-                    Answered.Add(form.Text + "\n" + Texts(form));
-                    Button button = Find(form, queue.Dequeue());
-                    button.PerformClick();
-                    if (queue.Count == 0)
-                    {
-                        timer.Dispose();
-                    }
-                    return;
-                }
-            };
-            timer.Start();
+                s_steps.Enqueue(step);
+            }
         }
 
         public static readonly List<string> Answered = new List<string>();
+        private static readonly Queue<object> s_steps = new Queue<object>();
+        private static readonly List<Form> s_seen = new List<Form>();
+
+        private static void AnswerDialogs(object sender, EventArgs e)
+        {
+            foreach (Form form in Application.OpenForms)
+            {
+                if (!form.Modal || !form.Visible || s_seen.Contains(form))
+                {
+                    continue;
+                }
+                s_seen.Add(form);
+                if (s_steps.Count == 0)
+                {
+                    Answered.Add("unexpected: " + form.Text + "\n" + Texts(form));
+                    form.Close();
+                    return;
+                }
+                Answered.Add(form.Text + "\n" + Texts(form));
+                object step = s_steps.Dequeue();
+                Action<Form> action = step as Action<Form> ?? (dialog => Click(dialog, (string)step));
+                // Run after this tick: Mono does not tick a timer again while its handler runs,
+                // and the answer may open a dialog of its own.
+                form.BeginInvoke((MethodInvoker)delegate
+                {
+                    try
+                    {
+                        action(form);
+                    }
+                    catch (Exception error)
+                    {
+                        Answered.Add("failed: " + error);
+                        form.Close();
+                    }
+                });
+                return;
+            }
+        }
+
+        /// <summary>Clicks the button with the given text inside control.</summary>
+        public static void Click(Control control, string text)
+        {
+            Find<Button>(control, b => b.Text.Replace("&", "") == text).PerformClick();
+        }
+
+        public static T Find<T>(Control control, Predicate<T> match) where T : Control
+        {
+            foreach (Control child in control.Controls)
+            {
+                T found = child as T;
+                if (found == null || !match(found))
+                {
+                    found = Find(child, match);
+                }
+                if (found != null)
+                {
+                    return found;
+                }
+            }
+            return null;
+        }
 
         private static string Texts(Control control)
         {
@@ -130,22 +190,32 @@ namespace QuickReport.Tests
             return text;
         }
 
-        private static Button Find(Control control, string text)
+        /// <summary>Shows the main window on the given folder, runs the test on the UI thread, then closes the window.</summary>
+        public static void WithForm(string folder, Action<FormMain, FileView> test)
         {
-            foreach (Control child in control.Controls)
+            Run(() =>
             {
-                Button button = child as Button;
-                if (button != null && button.Text.Replace("&", "") == text)
+                FormMain form = new FormMain();
+                form.Show();
+                Pump();
+                Field<FolderView>(form, "m_folderView").SelectNode(folder, null, true);
+                FileView files = Field<FileView>(form, "m_fileView");
+                try
                 {
-                    return button;
+                    test(form, files);
                 }
-                button = Find(child, text);
-                if (button != null)
+                finally
                 {
-                    return button;
+                    form.Close();
                 }
-            }
-            return null;
+            });
+        }
+
+        /// <summary>Clicks the main window's item of that field name.</summary>
+        public static void Menu(FormMain form, string item)
+        {
+            Field<ToolStripItem>(form, item).PerformClick();
+            Pump();
         }
 
         public static T Field<T>(object owner, string name)
