@@ -52,11 +52,19 @@ namespace AxIRViewerLib
         {
             DoubleBuffered = true;
             BackColor = Color.Black;
+            // A change of the picture or its temperatures, on any thread, is drawn and told on this one.
             m_sdk.Changed += delegate
             {
                 if (IsHandleCreated)
                 {
-                    BeginInvoke((MethodInvoker)Invalidate);
+                    BeginInvoke((MethodInvoker)delegate
+                    {
+                        Invalidate();
+                        if (ImageUpdated != null)
+                        {
+                            ImageUpdated(this, EventArgs.Empty);
+                        }
+                    });
                 }
             };
         }
@@ -86,10 +94,6 @@ namespace AxIRViewerLib
         {
             m_sdk.Open(fileName);
             m_selected = m_flyingSpot = null;
-            if (ImageUpdated != null)
-            {
-                ImageUpdated(this, EventArgs.Empty);
-            }
         }
 
         public void SaveIRImage(string fileName)

@@ -188,7 +188,7 @@ namespace QuickReport.Tests
                 Ui.Pump();
                 Assert.Equal(0.5f, ((IObjectParameter)Sdk(form)).Emissivity);
                 // ((373.15^4 - 0.5 * 293.15^4) / 0.5)^0.25 - 273.15
-                Assert.Equal(147.8, ((IImage)Sdk(form)).Max.value, 1);
+                Assert.Contains("147.8 °C", Measurements(form));
 
                 // The program reads the table beside itself; the test host starts elsewhere.
                 Assert.True(panel.LoadContent(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Resources", "emiss_en-US.etf")));
