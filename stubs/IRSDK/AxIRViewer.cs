@@ -180,7 +180,6 @@ namespace AxIRViewerLib
         protected override void OnMouseDown(MouseEventArgs e)
         {
             base.OnMouseDown(e);
-            Focus();
             if (!m_sdk.Loaded || e.Button != MouseButtons.Left)
             {
                 return;
