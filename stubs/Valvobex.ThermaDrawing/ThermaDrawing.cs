@@ -73,7 +73,7 @@ namespace Valvobex.ThermaDrawing
             isotherms.GetInfo(id, ref type, ref m_label, ref level, ref interval);
             Type = MeasurmentType.Isotherm;
             IRSDKLib.IImage image = (IRSDKLib.IImage)isotherms;
-            m_min = type == IRSDKLib.IsothermTypes.IsothermBelow ? image.Min.value : level;
+            m_min = type == IRSDKLib.IsothermTypes.IsothermBelow ? Math.Min(image.Min.value, level) : level;
             m_max = type == IRSDKLib.IsothermTypes.IsothermAbove ? image.Max.value :
                 type == IRSDKLib.IsothermTypes.IsothermBelow ? level : level + interval;
         }
