@@ -195,6 +195,8 @@ namespace QuickReport.Tests
         {
             Run(() =>
             {
+                // Answers a test left unused would otherwise go to the dialogs of the next.
+                s_steps.Clear();
                 FormMain form = new FormMain();
                 form.Show();
                 Pump();
