@@ -13,7 +13,7 @@ namespace ValvobexBSWObjects
         WM_KEYDOWN = 0x0100
     }
 
-    /// <summary>Starts Path with Parameters through the shell.</summary>
+    /// <summary>Starts Path with Parameters through the shell: a document with the desktop's opener, a program by its name.</summary>
     public class ShellExecute
     {
         public string Path { get; set; }
@@ -22,7 +22,9 @@ namespace ValvobexBSWObjects
 
         public void Execute()
         {
-            ProcessStartInfo info = new ProcessStartInfo(Path, Parameters ?? string.Empty);
+            ProcessStartInfo info = System.IO.File.Exists(Path)
+                ? new ProcessStartInfo("xdg-open", "\"" + Path + "\"")
+                : new ProcessStartInfo(Path, Parameters ?? string.Empty);
             info.UseShellExecute = true;
             Process.Start(info);
         }

@@ -33,6 +33,13 @@ namespace QuickReport.Tests
             Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(Home, "config"));
             Environment.SetEnvironmentVariable("XDG_DATA_HOME", Path.Combine(Home, "data"));
             Environment.SetEnvironmentVariable("QUICKREPORT_STANDIN_LOG", StandInLog);
+            // The stand-ins of the outside programs the program starts (stubs/programs).
+            string root = AppDomain.CurrentDomain.BaseDirectory;
+            while (!File.Exists(Path.Combine(root, "QuickReport.sln")))
+            {
+                root = Path.GetDirectoryName(root.TrimEnd('/'));
+            }
+            Environment.SetEnvironmentVariable("PATH", Path.Combine(root, "stubs", "programs") + ":" + Environment.GetEnvironmentVariable("PATH"));
             string output = AppDomain.CurrentDomain.BaseDirectory.TrimEnd('/') + "/";
             RegistryKey app = Registry.LocalMachine.CreateSubKey(@"SOFTWARE\VALVOBEX Systems\ThermaCAM QuickReport");
             app.SetValue("InstallDir", output);
