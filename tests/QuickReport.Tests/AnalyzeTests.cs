@@ -26,22 +26,6 @@ namespace QuickReport.Tests
             return Ui.Field<AxIRViewer>(form, "m_IRViewer").IRSDK;
         }
 
-        /// <summary>The texts of the measurement panel's rows, columns joined by '|'.</summary>
-        private static string Measurements(FormMain form)
-        {
-            ListView list = Ui.Field<ListView>(Ui.Field<MeasurementPanel>(form, "m_measurementPanel"), "m_measListView");
-            string text = string.Empty;
-            foreach (ListViewItem item in list.Items)
-            {
-                foreach (ListViewItem.ListViewSubItem sub in item.SubItems)
-                {
-                    text += sub.Text + "|";
-                }
-                text += "\n";
-            }
-            return text;
-        }
-
         private static Color PixelOfThumbnail(FormMain form, int x, int y)
         {
             long handle = ((IDib)Sdk(form)).GetThumbNail(32, 24);
@@ -68,7 +52,7 @@ namespace QuickReport.Tests
                 Assert.Equal("Room", comments.Items[0].Text);
                 Assert.Equal("Kitchen", comments.Items[0].SubItems[1].Text);
                 Assert.Equal("North wall", Ui.Field<TextBox>(Ui.Field<ImageDescriptionPanel>(form, "m_imageDescriptionPanel"), "textBoxImagedescription").Text);
-                Assert.Equal("Image|0.0 °C|100.0 °C|\n", Measurements(form));
+                Assert.Equal("Image|0.0 °C|100.0 °C|\n", Ui.Measurements(form));
             });
         }
 
@@ -188,7 +172,7 @@ namespace QuickReport.Tests
                 Ui.Pump();
                 Assert.Equal(0.5f, ((IObjectParameter)Sdk(form)).Emissivity);
                 // ((373.15^4 - 0.5 * 293.15^4) / 0.5)^0.25 - 273.15
-                Assert.Contains("147.8 °C", Measurements(form));
+                Assert.Contains("147.8 °C", Ui.Measurements(form));
 
                 // The program reads the table beside itself; the test host starts elsewhere.
                 Assert.True(panel.LoadContent(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Resources", "emiss_en-US.etf")));

@@ -52,21 +52,6 @@ namespace QuickReport.Tests
             Ui.Pump();
         }
 
-        private static string Rows(FormMain form)
-        {
-            ListView list = Ui.Field<ListView>(Ui.Field<MeasurementPanel>(form, "m_measurementPanel"), "m_measListView");
-            string text = string.Empty;
-            foreach (ListViewItem item in list.Items)
-            {
-                foreach (ListViewItem.ListViewSubItem sub in item.SubItems)
-                {
-                    text += sub.Text + "|";
-                }
-                text += "\n";
-            }
-            return text;
-        }
-
         [Fact]
         public void SpotBoxLineAndFlyingSpotAreMeasuredListedByLabelAndDeleted()
         {
@@ -79,20 +64,20 @@ namespace QuickReport.Tests
                 Drag(viewer, At(viewer, 4, 4), At(viewer, 27, 19));
                 Ui.Menu(form, "m_buttonLine");
                 Drag(viewer, At(viewer, 8, 2), At(viewer, 8, 20));
-                Assert.Equal("Image|0.0 °C|100.0 °C|\nAr1|0.0 °C|100.0 °C|50.0 °C|\nLi1|0.0 °C|0.0 °C|0.0 °C|\nSp1|100.0 °C|\n", Rows(form));
+                Assert.Equal("Image|0.0 °C|100.0 °C|\nAr1|0.0 °C|100.0 °C|50.0 °C|\nLi1|0.0 °C|0.0 °C|0.0 °C|\nSp1|100.0 °C|\n", Ui.Measurements(form));
 
                 Ui.Menu(form, "m_buttonFlyingSpot");
                 Mouse(viewer, "Move", At(viewer, 2, 2), MouseButtons.None);
                 Ui.Pump();
-                Assert.Contains("FSp|0.0 °C|", Rows(form));
+                Assert.Contains("FSp|0.0 °C|", Ui.Measurements(form));
                 Assert.True(Ui.Field<ToolStripButton>(form, "m_buttonFlyingSpot").Checked);
 
                 Ui.Menu(form, "m_buttonSelect");
-                Assert.DoesNotContain("FSp", Rows(form));
+                Assert.DoesNotContain("FSp", Ui.Measurements(form));
                 Drag(viewer, At(viewer, 24, 12), At(viewer, 24, 12));
                 Ui.Menu(form, "m_buttonDeleteSymbol");
                 Ui.Pump();
-                Assert.DoesNotContain("Sp1", Rows(form));
+                Assert.DoesNotContain("Sp1", Ui.Measurements(form));
             });
         }
 
@@ -104,20 +89,20 @@ namespace QuickReport.Tests
                 ToolStripDropDownButton iso = Ui.Field<ToolStripDropDownButton>(form, "m_dropdownIso");
                 MethodInfo opening = typeof(FormMain).GetMethod("m_dropdownIso_DropDownOpening", BindingFlags.Instance | BindingFlags.NonPublic);
                 Ui.Menu(form, "menuIsoAbove");
-                Assert.Contains("Isotherm|50.0 °C|100.0 °C|", Rows(form));
+                Assert.Contains("Isotherm|50.0 °C|100.0 °C|", Ui.Measurements(form));
                 Ui.Menu(form, "menuIsoInterval");
-                Assert.Contains("Isotherm|45.0 °C|55.0 °C|", Rows(form));
-                Assert.DoesNotContain("50.0 °C|100.0 °C", Rows(form));
+                Assert.Contains("Isotherm|45.0 °C|55.0 °C|", Ui.Measurements(form));
+                Assert.DoesNotContain("50.0 °C|100.0 °C", Ui.Measurements(form));
                 opening.Invoke(form, new object[] { iso, EventArgs.Empty });
                 Assert.True(Ui.Field<ToolStripMenuItem>(form, "menuIsoInterval").Checked);
                 Ui.Menu(form, "menuIsoInterval");
-                Assert.DoesNotContain("Isotherm", Rows(form));
+                Assert.DoesNotContain("Isotherm", Ui.Measurements(form));
 
                 Settings.Default.AlarmAtmTemp = 20;
                 Settings.Default.AlarmRelHum = 0.6;
                 Ui.Menu(form, "menuIsoDewpoint");
                 // Dew point of air at 20 °C and 60 %: 12.0 °C.
-                Assert.Contains("Dew point|0.0 °C|12.0 °C|", Rows(form));
+                Assert.Contains("Dew point|0.0 °C|12.0 °C|", Ui.Measurements(form));
                 opening.Invoke(form, new object[] { iso, EventArgs.Empty });
                 Assert.True(Ui.Field<ToolStripMenuItem>(form, "menuIsoDewpoint").Checked);
 
@@ -125,8 +110,8 @@ namespace QuickReport.Tests
                 Settings.Default.AlarmOutdoorTemp = 0;
                 Settings.Default.AlarmInsulationLevel = 0.7;
                 Ui.Menu(form, "menuIsoInsulation");
-                Assert.Contains("Insulation|0.0 °C|14.0 °C|", Rows(form));
-                Assert.DoesNotContain("Dew point", Rows(form));
+                Assert.Contains("Insulation|0.0 °C|14.0 °C|", Ui.Measurements(form));
+                Assert.DoesNotContain("Dew point", Ui.Measurements(form));
             });
         }
 
@@ -149,7 +134,7 @@ namespace QuickReport.Tests
                 Ui.Menu(form, "menuAlarmSettings");
                 Assert.Contains("between 0 and 100", Ui.Answered[Ui.Answered.Count - 1]);
                 // Dew point of air at 25 °C and 80 %: 21.3 °C.
-                Assert.Contains("Dew point|0.0 °C|21.3 °C|", Rows(form));
+                Assert.Contains("Dew point|0.0 °C|21.3 °C|", Ui.Measurements(form));
                 Assert.Equal(0.8, Settings.Default.AlarmRelHum, 3);
             });
         }

@@ -14,12 +14,6 @@ namespace QuickReport.Tests
 {
     public class SettingsTests
     {
-        private static string ImageRow(FormMain form)
-        {
-            ListView list = Ui.Field<ListView>(Ui.Field<MeasurementPanel>(form, "m_measurementPanel"), "m_measListView");
-            return list.Items[0].SubItems[1].Text + "|" + list.Items[0].SubItems[2].Text;
-        }
-
         [Fact]
         public void OptionsChangeTheTemperatureUnitOfTheImageAndTheAlarmValuesAndCancelChangesNothing()
         {
@@ -42,7 +36,7 @@ namespace QuickReport.Tests
                 }));
                 Ui.Menu(form, "menuSettingsOptionsTab2");
                 Assert.Equal(0, Settings.Default.Tunit);
-                Assert.Equal("0.0 °C|100.0 °C", ImageRow(form));
+                Assert.Contains("Image|0.0 °C|100.0 °C|", Ui.Measurements(form));
 
                 Ui.Answer((Action<Form>)(dialog =>
                 {
@@ -51,7 +45,7 @@ namespace QuickReport.Tests
                 }));
                 Ui.Menu(form, "menuSettingsOptionsTab2");
                 Assert.Equal(1, Settings.Default.Tunit);
-                Assert.Equal("32.0 °F|212.0 °F", ImageRow(form));
+                Assert.Contains("Image|32.0 °F|212.0 °F|", Ui.Measurements(form));
                 Assert.Equal(68.0, Settings.Default.AlarmAtmTemp, 3);
                 Assert.Equal(32.0, Settings.Default.AlarmOutdoorTemp, 3);
                 Settings.Default.Tunit = 0;

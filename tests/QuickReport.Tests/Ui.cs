@@ -220,6 +220,22 @@ namespace QuickReport.Tests
             });
         }
 
+        /// <summary>The texts of the rows of the measurement panel, columns ended by '|', rows by a new line.</summary>
+        public static string Measurements(FormMain form)
+        {
+            ListView list = Field<ListView>(Field<VALVOBEX.QuickReport.Controls.MeasurementPanel>(form, "m_measurementPanel"), "m_measListView");
+            string text = string.Empty;
+            foreach (ListViewItem item in list.Items)
+            {
+                foreach (ListViewItem.ListViewSubItem sub in item.SubItems)
+                {
+                    text += sub.Text + "|";
+                }
+                text += "\n";
+            }
+            return text;
+        }
+
         /// <summary>Clicks the main window's item of that field name.</summary>
         public static void Menu(FormMain form, string item)
         {
