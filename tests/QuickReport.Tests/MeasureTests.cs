@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using AxIRViewerLib;
 using LogicNP.FileViewControl;
 using VALVOBEX.QuickReport;
-using VALVOBEX.QuickReport.Controls;
 using VALVOBEX.QuickReport.Properties;
 using Xunit;
 

@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using AxIRViewerLib;
 using Microsoft.Win32;
 using VALVOBEX.QuickReport;
-using VALVOBEX.QuickReport.Controls;
 using VALVOBEX.QuickReport.Properties;
 using Xunit;
 
