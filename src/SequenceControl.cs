@@ -352,6 +352,8 @@ namespace VALVOBEX.QuickReport
 		/// </summary>
 		public void ShowControls()
 		{
+			// The designer starts the strip hidden; from here on its height shows or hides it.
+			m_toolStrip.Visible = true;
 			m_toolStrip.Height = 24;
 		}
 

@@ -150,6 +150,7 @@ namespace QuickReport.Tests
             {
                 Show(form, files);
                 IImage sdk = (IImage)Ui.Field<AxIRViewer>(form, "m_IRViewer").IRSDK;
+                Assert.True(Ui.Field<ToolStrip>(form, "m_toolStripSeq").Visible);
                 Assert.Equal(24, Ui.Field<ToolStrip>(form, "m_toolStripSeq").Height);
                 Assert.Equal(3, sdk.ImageCount);
                 Ui.Menu(form, "m_buttonGotoEndOfSeq");
