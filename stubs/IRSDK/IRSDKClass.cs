@@ -70,10 +70,10 @@ namespace IRSDKLib
 
         internal bool Loaded { get { return m_fileName != null; } }
 
-        /// <summary>The folder of the stand-in's .pal files.</summary>
+        /// <summary>The folder of the stand-in's .pal files, beside the program.</summary>
         public static string PaletteFolder
         {
-            get { return Path.Combine(Path.GetDirectoryName(typeof(IRSDKClass).Assembly.Location), "Palettes"); }
+            get { return Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Palettes"); }
         }
 
         #region File

@@ -37,7 +37,7 @@ namespace Valvobex.Reports
         /// <summary>Reads the templates of Templates/&lt;culture&gt;, or of Templates where that folder is missing.</summary>
         public Configurator(string culture)
         {
-            string folder = Path.Combine(Path.GetDirectoryName(typeof(Configurator).Assembly.Location), "Templates");
+            string folder = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Templates");
             if (!string.IsNullOrEmpty(culture) && Directory.Exists(Path.Combine(folder, culture)))
             {
                 folder = Path.Combine(folder, culture);

@@ -1,0 +1,100 @@
+using System;
+using System.IO;
+using System.Windows.Forms;
+using LogicNP.FileViewControl;
+using VALVOBEX.QuickReport;
+using Xunit;
+
+namespace QuickReport.Tests
+{
+    public class ReportTests
+    {
+        private static void Report(string folder, Action<FormMain, ReportListView, ToolStripComboBox> test)
+        {
+            Ui.WithForm(folder, (form, files) =>
+            {
+                Ui.Field<TabControl>(form, "tabControlMain").SelectedIndex = 2;
+                Ui.Pump();
+                test(form, Ui.Field<ReportListView>(form, "m_reportListView"), Ui.Field<ToolStripComboBox>(form, "m_comboTemplates"));
+            });
+        }
+
+        private static string Page(ReportListView pages, int index)
+        {
+            ReportListViewItem page = (ReportListViewItem)pages.Items[index];
+            string text = string.Empty;
+            for (int n = 0; n < page.IRCount; n++)
+            {
+                text += Path.GetFileName(page.GetIrImage(n)) + " ";
+            }
+            for (int n = 0; n < page.PhotoCount; n++)
+            {
+                text += Path.GetFileName(page.GetPhoto(n)) + " ";
+            }
+            return text.Trim();
+        }
+
+        private static string Folder()
+        {
+            string folder = Ui.NewFolder();
+            Images.IR(folder, "IR_0001.jpg", 0, 255, "range=0;100");
+            Images.Photo(folder, "DC_0002.jpg");
+            Images.IR(folder, "IR_0003.jpg", 0, 255, "range=0;100");
+            return folder;
+        }
+
+        [Fact]
+        public void PagesPairAnIRImageWithTheNextPhotoAndMoveAndGo()
+        {
+            Report(Folder(), (form, pages, templates) =>
+            {
+                Assert.Equal(3, templates.Items.Count);
+                templates.SelectedIndex = templates.Items.IndexOf("One IR image and one photo a page");
+                Ui.Menu(form, "menuAddAllImages");
+                Assert.Equal(2, pages.Items.Count);
+                Assert.Equal("IR_0001.jpg DC_0002.jpg", Page(pages, 0));
+                Assert.StartsWith("IR_0003.jpg", Page(pages, 1));
+
+                pages.Items[0].Selected = true;
+                Ui.Menu(form, "menuMovePageDown");
+                Assert.StartsWith("IR_0003.jpg", Page(pages, 0));
+                pages.SelectedItems.Clear();
+                pages.Items[1].Selected = true;
+                Ui.Menu(form, "menuMovePageUp");
+                Assert.Equal("IR_0001.jpg DC_0002.jpg", Page(pages, 0));
+
+                pages.SelectedItems.Clear();
+                pages.Items[0].Selected = true;
+                Ui.Menu(form, "menuDeleteSelectedPages");
+                Assert.Equal(1, pages.Items.Count);
+                Ui.Menu(form, "menuDeleteAllPages");
+                Assert.Equal(0, pages.Items.Count);
+            });
+        }
+
+        [Fact]
+        public void AnotherPageLayoutAsksBeforeItClearsThePages()
+        {
+            Report(Folder(), (form, pages, templates) =>
+            {
+                int pairs = templates.Items.IndexOf("One IR image and one photo a page");
+                templates.SelectedIndex = pairs;
+                Ui.Menu(form, "menuAddAllImages");
+                Ui.Answer("No");
+                templates.SelectedIndex = templates.Items.IndexOf("Two IR images a page");
+                Ui.Pump();
+                Assert.Equal(pairs, templates.SelectedIndex);
+                Assert.Equal(2, pages.Items.Count);
+                Ui.Answer("Yes");
+                templates.SelectedIndex = templates.Items.IndexOf("Two IR images a page");
+                Ui.Pump();
+                Assert.Equal(0, pages.Items.Count);
+                Ui.Menu(form, "menuAddAllImages");
+                Assert.Equal(1, pages.Items.Count);
+                Assert.Contains("IR_0001.jpg", Page(pages, 0));
+                Assert.Contains("IR_0003.jpg", Page(pages, 0));
+                Assert.DoesNotContain("DC_0002.jpg", Page(pages, 0));
+            });
+        }
+    }
+}
