@@ -96,5 +96,26 @@ namespace QuickReport.Tests
                 Assert.DoesNotContain("DC_0002.jpg", Page(pages, 0));
             });
         }
+    
+        [Fact]
+        public void CreateReportLaysOutEveryPageAndEmptiesThePageList()
+        {
+            Report(Folder(), (form, pages, templates) =>
+            {
+                templates.SelectedIndex = templates.Items.IndexOf("One IR image and one photo a page");
+                Ui.Menu(form, "menuAddAllImages");
+                Ui.Menu(form, "m_buttonCreateReport");
+                Ui.Pump(3000);
+                Valvobex.Reports.ReportViewerForm viewer = null;
+                foreach (Form open in Application.OpenForms)
+                {
+                    viewer = open as Valvobex.Reports.ReportViewerForm ?? viewer;
+                }
+                Assert.Equal(2, viewer.Pages.Count);
+                Assert.Equal(0, pages.Items.Count);
+                Assert.True(Ui.Field<ToolStripButton>(form, "m_buttonReportInformation").Enabled);
+                viewer.Close();
+            });
+        }
     }
 }
