@@ -14,13 +14,6 @@ namespace QuickReport.Tests
 {
     public class AnalyzeMoreTests
     {
-        private static void Show(FormMain form, FileView files)
-        {
-            files.GetListItem(1).Selected = true;
-            Ui.Field<TabControl>(form, "tabControlMain").SelectedIndex = 1;
-            Ui.Pump();
-        }
-
         /// <summary>A PCM .wav of silence that plays for the given seconds (8000 bytes a second).</summary>
         private static void Wave(string path, double seconds)
         {
@@ -41,7 +34,7 @@ namespace QuickReport.Tests
             Wave(Path.Combine(folder, "IR_0001.wav"), 0.6);
             Ui.WithForm(folder, (form, files) =>
             {
-                Show(form, files);
+                AnalyzeTests.Open(form, files, 1);
                 ToolStripButton voice = Ui.Field<ToolStripButton>(form, "m_buttonVoice");
                 Assert.True(voice.Enabled);
                 voice.PerformClick();
@@ -65,7 +58,7 @@ namespace QuickReport.Tests
             File.Delete(Ui.StandInLog);
             Ui.WithForm(folder, (form, files) =>
             {
-                Show(form, files);
+                AnalyzeTests.Open(form, files, 1);
                 Ui.Answer("Cancel");
                 Ui.Menu(form, "m_buttonExcelExport");
                 Ui.Answer((Action<Form>)(dialog =>
@@ -107,7 +100,7 @@ namespace QuickReport.Tests
             }
             Ui.WithForm(folder, (form, files) =>
             {
-                Show(form, files);
+                AnalyzeTests.Open(form, files, 1);
                 Assert.True(Ui.Field<ToolStripButton>(form, "m_buttonImageFusion").Enabled);
                 Assert.False(Ui.Field<ToolStripButton>(form, "m_buttonRotateLeft").Enabled);
                 Ui.Answer((Action<Form>)(dialog =>
@@ -148,7 +141,7 @@ namespace QuickReport.Tests
             }
             Ui.WithForm(folder, (form, files) =>
             {
-                Show(form, files);
+                AnalyzeTests.Open(form, files, 1);
                 IImage sdk = (IImage)Ui.Field<AxIRViewer>(form, "m_IRViewer").IRSDK;
                 Assert.True(Ui.Field<ToolStrip>(form, "m_toolStripSeq").Visible);
                 Assert.Equal(24, Ui.Field<ToolStrip>(form, "m_toolStripSeq").Height);

@@ -14,7 +14,7 @@ namespace QuickReport.Tests
     public class AnalyzeTests
     {
         /// <summary>Selects the n-th file (from 1) and shows it in the Analyze tab.</summary>
-        private static void Open(FormMain form, FileView files, int n)
+        internal static void Open(FormMain form, FileView files, int n)
         {
             files.GetListItem(n).Selected = true;
             Ui.Field<TabControl>(form, "tabControlMain").SelectedIndex = 1;

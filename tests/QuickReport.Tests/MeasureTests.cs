@@ -21,9 +21,7 @@ namespace QuickReport.Tests
             {
                 Settings.Default.Tunit = 0;
                 ((IRSDKLib.IImage)Ui.Field<AxIRViewer>(form, "m_IRViewer").IRSDK).TempUnit = 0;
-                files.GetListItem(1).Selected = true;
-                Ui.Field<TabControl>(form, "tabControlMain").SelectedIndex = 1;
-                Ui.Pump();
+                AnalyzeTests.Open(form, files, 1);
                 test(form, Ui.Field<AxIRViewer>(form, "m_IRViewer"));
                 Ui.Answer("Discard");
             });

@@ -25,9 +25,7 @@ namespace QuickReport.Tests
                 Settings.Default.AlarmIndoorTemp = 20;
                 Settings.Default.AlarmOutdoorTemp = 0;
                 ((IRSDKLib.IImage)Ui.Field<AxIRViewer>(form, "m_IRViewer").IRSDK).TempUnit = 0;
-                files.GetListItem(1).Selected = true;
-                Ui.Field<TabControl>(form, "tabControlMain").SelectedIndex = 1;
-                Ui.Pump();
+                AnalyzeTests.Open(form, files, 1);
                 Ui.Answer((Action<Form>)(dialog =>
                 {
                     Ui.Field<ComboBox>(dialog, "comboBoxTemperature").SelectedIndex = 1;
