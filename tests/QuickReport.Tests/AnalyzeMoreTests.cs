@@ -6,7 +6,6 @@ using System.Threading;
 using System.Windows.Forms;
 using AxIRViewerLib;
 using IRSDKLib;
-using LogicNP.FileViewControl;
 using VALVOBEX.QuickReport;
 using Xunit;
 
