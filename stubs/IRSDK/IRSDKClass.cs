@@ -631,18 +631,24 @@ namespace IRSDKLib
             }
             Bitmap picture = new Bitmap(m_width, m_height, PixelFormat.Format32bppArgb);
             double span = Math.Max(m_scaleHigh - m_scaleLow, 1e-6);
+            // Each isotherm's range and colour, worked out once for the whole picture.
+            double[] lows = new double[Isotherms.Count], highs = new double[Isotherms.Count];
+            Color[] marks = new Color[Isotherms.Count];
+            for (int k = 0; k < Isotherms.Count; k++)
+            {
+                Limits(Isotherms[k], out lows[k], out highs[k]);
+                marks[k] = Isotherms[k].Kind == IsoKind.DewPoint || Isotherms[k].Kind == IsoKind.Insulation ? Color.DeepSkyBlue : Color.LimeGreen;
+            }
             for (int i = 0; i < n; i++)
             {
                 double t = temps[i];
                 double pos = sorted != null ? (double)UpperBound(sorted, t) / n : (t - m_scaleLow) / span;
                 Color color = m_palette[Math.Max(0, Math.Min(255, (int)(pos * 255)))];
-                foreach (Iso iso in Isotherms)
+                for (int k = 0; k < marks.Length; k++)
                 {
-                    double low, high;
-                    Limits(iso, out low, out high);
-                    if (t >= low && t <= high)
+                    if (t >= lows[k] && t <= highs[k])
                     {
-                        color = iso.Kind == IsoKind.DewPoint || iso.Kind == IsoKind.Insulation ? Color.DeepSkyBlue : Color.LimeGreen;
+                        color = marks[k];
                     }
                 }
                 picture.SetPixel(i % m_width, i / m_width, color);
