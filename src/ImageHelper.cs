@@ -16,6 +16,7 @@ namespace VALVOBEX.QuickReport
 		private bool m_isPhoto;
 		private bool m_isFusion;
 		private Rectangle m_imageArea;
+		private IRSDKLib.IRSDKClass m_sdk;
 
 		public Rectangle ImageArea
 		{
@@ -38,6 +39,7 @@ namespace VALVOBEX.QuickReport
 		public bool OpenImage(string fileName)
 		{
 			m_fileName = fileName;
+			m_sdk = null;
 			m_isIR = m_isPhoto = m_isFusion = false;
 			try
 			{
@@ -84,8 +86,7 @@ namespace VALVOBEX.QuickReport
 					return new Bitmap(image, width, height);
 				}
 			}
-			IRSDKLib.IRSDKClass sdk = new IRSDKLib.IRSDKClass();
-			sdk.Open(m_fileName);
+			IRSDKLib.IRSDKClass sdk = Sdk;
 			long hBitmap;
 			if (includeScale)
 			{
@@ -106,9 +107,23 @@ namespace VALVOBEX.QuickReport
 
 		private Size IRSize()
 		{
-			IRSDKLib.IRSDKClass sdk = new IRSDKLib.IRSDKClass();
-			sdk.Open(m_fileName);
-			return new Size(sdk.Width, sdk.Height);
+			return new Size(Sdk.Width, Sdk.Height);
+		}
+
+		/// <summary>
+		/// The IR image opened through the SDK, once for the size and the thumbnail together.
+		/// </summary>
+		private IRSDKLib.IRSDKClass Sdk
+		{
+			get
+			{
+				if (m_sdk == null)
+				{
+					m_sdk = new IRSDKLib.IRSDKClass();
+					m_sdk.Open(m_fileName);
+				}
+				return m_sdk;
+			}
 		}
 
 		private Size PhotoSize()
