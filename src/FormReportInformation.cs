@@ -166,9 +166,9 @@ namespace VALVOBEX.QuickReport
 			if (!ValidateMargins(textBoxTop))
 			{
 				textBoxTop.Focus();
-				// buttonOK has DialogResult.OK set in the designer, so the form would close on
-				// this click. Resetting to None keeps the dialog open while the user corrects the
-				// margin.
+				// buttonOK has no DialogResult of its own (under Mono a button's DialogResult closes
+				// the dialog before this handler runs), so the result is set here; None keeps the
+				// dialog open while the user corrects the margin.
 				DialogResult = DialogResult.None;
 				return;
 			}

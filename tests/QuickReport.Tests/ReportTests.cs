@@ -1,8 +1,10 @@
 using System;
+using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
 using LogicNP.FileViewControl;
 using VALVOBEX.QuickReport;
+using VALVOBEX.QuickReport.Properties;
 using Xunit;
 
 namespace QuickReport.Tests
@@ -54,6 +56,8 @@ namespace QuickReport.Tests
                 Assert.Equal(2, pages.Items.Count);
                 Assert.Equal("IR_0001.jpg DC_0002.jpg", Page(pages, 0));
                 Assert.StartsWith("IR_0003.jpg", Page(pages, 1));
+                // On screen inside its panel: a window made before it had a parent stays outside under Mono.
+                Assert.True(pages.Parent.RectangleToScreen(pages.Parent.ClientRectangle).Contains(pages.PointToScreen(Point.Empty)));
 
                 pages.Items[0].Selected = true;
                 Ui.Menu(form, "menuMovePageDown");
@@ -116,6 +120,54 @@ namespace QuickReport.Tests
                 Assert.True(Ui.Field<ToolStripButton>(form, "m_buttonReportInformation").Enabled);
                 viewer.Close();
             });
+        }
+
+        [Fact]
+        public void ReportInformationRefusesAMarginOfThreeAndSavesTheDetails()
+        {
+            Report(Folder(), (form, pages, templates) =>
+            {
+                Ui.Answered.Clear();
+                Ui.Answer((Action<Form>)(dialog =>
+                {
+                    Ui.Field<TextBox>(dialog, "textBoxThermographer").Text = "Ann Berg";
+                    Ui.Field<TextBox>(dialog, "textBoxCustomerName").Text = "Acme";
+                    Ui.Field<TextBox>(dialog, "textBoxTop").Text = "3";
+                    Ui.Click(dialog, "OK");
+                    Assert.True(dialog.Visible);
+                    Ui.Field<TextBox>(dialog, "textBoxTop").Text = "1.5";
+                    Ui.Click(dialog, "OK");
+                }), "OK");
+                Ui.Menu(form, "m_buttonReportInformation");
+                Assert.Contains("A margin must be between 0 and 2 inches.", string.Join("\n", Ui.Answered));
+                Assert.Equal("Ann Berg", Settings.Default.Thermographer);
+                Assert.Equal("Acme", Settings.Default.CustomerName);
+                Assert.Equal(1.5f, Settings.Default.TopMargin);
+            });
+        }
+
+        [Fact]
+        public void CancelledReportInformationPutsTheCustomLogoBack()
+        {
+            Directory.CreateDirectory(Ui.AppData);
+            string logo = Path.Combine(Ui.AppData, "logo.dat");
+            using (Bitmap custom = new Bitmap(8, 4))
+            {
+                custom.Save(logo, System.Drawing.Imaging.ImageFormat.Png);
+            }
+            byte[] before = File.ReadAllBytes(logo);
+            Report(Folder(), (form, pages, templates) =>
+            {
+                Ui.Answer((Action<Form>)(dialog =>
+                {
+                    Ui.Field<Button>(dialog, "VALVOBEXLogo").PerformClick();
+                    Assert.NotEqual(before, File.ReadAllBytes(logo));
+                    Ui.Click(dialog, "Cancel");
+                }));
+                Ui.Menu(form, "m_buttonReportInformation");
+            });
+            Assert.Equal(before, File.ReadAllBytes(logo));
+            File.Delete(logo);
         }
     }
 }
