@@ -43,6 +43,16 @@ namespace VALVOBEX.QuickReport
             : base()
         {
             InitializeComponent();
+        }
+
+        /// <summary>
+        /// Sets the extended styles once the list has its window. Asking for Handle in the
+        /// constructor would make the window before it has a parent, and Mono never moves such a
+        /// window into its parent.
+        /// </summary>
+        protected override void OnHandleCreated(EventArgs e)
+        {
+            base.OnHandleCreated(e);
             LVS_EX lvsEx;
             // Reads the current extended style and ORs in the new flags so the extended styles
             // already set are kept.

@@ -1,7 +1,7 @@
 // Stand-in for the report library Valvobex.Reports: a small working replacement holding only the
 // members QuickReport calls. Templates are read from the text files of its Templates folder
 // (description=, irimages=, photos=); ReportViewerForm lays the report out page by page on a
-// worker thread and shows it in a print preview.
+// worker thread (IR images through the IR stand-in) and shows it in a print preview.
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -156,6 +156,7 @@ namespace Valvobex.Reports
             {
                 m_printed = 0;
                 m_preview.Document = m_document;
+                m_preview.InvalidatePreview();
                 if (ThreadCompleted != null)
                 {
                     ThreadCompleted();
@@ -234,7 +235,7 @@ namespace Valvobex.Reports
                     Rectangle cell = new Rectangle(50 + (i % 2) * 370, top + (i / 2) * cellHeight, 350, cellHeight - font.Height - 10);
                     try
                     {
-                        using (Image image = Image.FromFile(images[i]))
+                        using (Image image = Load(images[i], cell.Width))
                         {
                             g.DrawImage(image, Fit(image.Size, cell));
                         }
@@ -248,6 +249,21 @@ namespace Valvobex.Reports
                 g.DrawString(number.ToString(), font, Brushes.Black, bitmap.Width / 2, bitmap.Height - 40);
             }
             return bitmap;
+        }
+
+        /// <summary>A photo as it is; an IR image in its palette colours, through the IR stand-in.</summary>
+        private static Image Load(string fileName, int width)
+        {
+            if (IRSDKLib.IRSDKClass.ReadHeader(fileName) == null)
+            {
+                return Image.FromFile(fileName);
+            }
+            IRSDKLib.IRSDKClass sdk = new IRSDKLib.IRSDKClass();
+            sdk.Open(fileName);
+            IntPtr hBitmap = new IntPtr(sdk.GetThumbNail((short)width, (short)(width * sdk.Height / sdk.Width)));
+            Image image = Image.FromHbitmap(hBitmap);
+            Valvobex.ThermaDrawing.DllImports.DeleteObjectApi(hBitmap);
+            return image;
         }
 
         private static Rectangle Fit(Size size, Rectangle box)
