@@ -1,6 +1,6 @@
 // Stand-in for LogicNP's FileView shell list control (LogicNP.FileViewControl): a small working
 // replacement holding only the members QuickReport calls. It lists the files of one real folder
-// that match FilePattern, as details or as thumbnails.
+// that match FilePattern, as details or as thumbnails, and drags the selected files out.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -264,6 +264,18 @@ namespace LogicNP.FileViewControl
             {
                 AfterSelectionChange(this, new FileViewEventArgs(null));
             }
+        }
+
+        /// <summary>Drags the selected files out as a file list, as a shell list does.</summary>
+        protected override void OnItemDrag(ItemDragEventArgs e)
+        {
+            base.OnItemDrag(e);
+            List<string> paths = new List<string>();
+            foreach (ListItem item in SelectedItems)
+            {
+                paths.Add(item.Path);
+            }
+            DoDragDrop(new DataObject(DataFormats.FileDrop, paths.ToArray()), DragDropEffects.Copy);
         }
 
         public void ExecuteCmdForAllSelected(ShellCommands command)

@@ -1,6 +1,7 @@
 using System;
 using System.Drawing;
 using System.IO;
+using System.Reflection;
 using System.Windows.Forms;
 using LogicNP.FileViewControl;
 using VALVOBEX.QuickReport;
@@ -101,6 +102,36 @@ namespace QuickReport.Tests
             });
         }
     
+        [Fact]
+        public void DroppedFilesMakePagesAndOneImageDroppedOnASlotTakesIt()
+        {
+            string folder = Folder();
+            Images.IR(folder, "IR_0005.jpg", 0, 255, "range=0;100");
+            Report(folder, (form, pages, templates) =>
+            {
+                templates.SelectedIndex = templates.Items.IndexOf("One IR image and one photo a page");
+                Drop(Ui.Field<DropLabel>(form, "m_dropLabel"), Point.Empty, Path.Combine(folder, "IR_0001.jpg"), Path.Combine(folder, "DC_0002.jpg"));
+                Assert.Equal("IR_0001.jpg DC_0002.jpg", Page(pages, 0));
+                Ui.Pump();
+                Rectangle irSlot = Ui.Field<Rectangle[]>(pages.Items[0], "irImagesRect")[0];
+                Point middle = new Point(irSlot.X + irSlot.Width / 2, irSlot.Y + irSlot.Height / 2);
+                Drop(pages, middle, Path.Combine(folder, "DC_0002.jpg"));
+                Assert.Equal("IR_0001.jpg DC_0002.jpg", Page(pages, 0));
+                Drop(pages, middle, Path.Combine(folder, "IR_0005.jpg"));
+                Assert.Equal("IR_0005.jpg DC_0002.jpg", Page(pages, 0));
+                Assert.Equal(1, pages.Items.Count);
+            });
+        }
+
+        private static void Drop(Control target, Point at, params string[] files)
+        {
+            Point screen = target.PointToScreen(at);
+            typeof(Control).GetMethod("OnDragDrop", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(target, new object[]
+            {
+                new DragEventArgs(new DataObject(DataFormats.FileDrop, files), 0, screen.X, screen.Y, DragDropEffects.Copy, DragDropEffects.Copy)
+            });
+        }
+
         [Fact]
         public void CreateReportLaysOutEveryPageAndEmptiesThePageList()
         {
