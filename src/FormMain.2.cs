@@ -217,7 +217,12 @@ namespace VALVOBEX.QuickReport
                 Application.ThreadException += new ThreadExceptionEventHandler(Application_ThreadException);
 
                 try {
+                    // Mono's preview keeps printing into the controller an earlier preview left on
+                    // the document and doesn't give the printer's back, so it starts from the
+                    // printer's controller and hands the default one back afterwards.
+                    m_printDoc.PrintController = new StandardPrintController();
                     printPrev.ShowDialog();
+                    m_printDoc.PrintController = new PrintControllerWithStatusDialog(new StandardPrintController());
                     // Only unsubscribed when ShowDialog returns normally; each successful preview
                     // adds and then removes exactly one handler.
                     Application.ThreadException -= new ThreadExceptionEventHandler(Application_ThreadException);
