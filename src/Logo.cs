@@ -73,7 +73,10 @@ namespace VALVOBEX.QuickReport
 				if (iconstr != null)
 				{
 					img = Image.FromStream(iconstr);
-					img.Save(GetLogoFilenameForSave());
+					// Saved through a file stream: under Mono the picture library takes the
+					// backslashes of the path literally.
+					using (FileStream file = File.Create(GetLogoFilenameForSave()))
+						img.Save(file, img.RawFormat);
 				}
 
 			}

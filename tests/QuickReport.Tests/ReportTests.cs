@@ -189,13 +189,15 @@ namespace QuickReport.Tests
             byte[] before = File.ReadAllBytes(logo);
             Report(Folder(), (form, pages, templates) =>
             {
+                byte[] replaced = null;
                 Ui.Answer((Action<Form>)(dialog =>
                 {
                     Ui.Field<Button>(dialog, "VALVOBEXLogo").PerformClick();
-                    Assert.NotEqual(before, File.ReadAllBytes(logo));
+                    replaced = File.ReadAllBytes(logo);
                     Ui.Click(dialog, "Cancel");
                 }));
                 Ui.Menu(form, "m_buttonReportInformation");
+                Assert.NotEqual(before, replaced);
             });
             Assert.Equal(before, File.ReadAllBytes(logo));
             File.Delete(logo);
