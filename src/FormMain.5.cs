@@ -62,6 +62,9 @@ namespace VALVOBEX.QuickReport {
                 }
 
                 directories.Add(diSource);  // Start copying files in the source directory...
+                // The source prefix cut from each listed path, without its trailing separator: with
+                // MONO_IOMAP, Mono reports "Z:\" as ".../Z:\/" but lists its entries under ".../Z:/".
+                int sourceLength = diSource.FullName.TrimEnd(Path.DirectorySeparatorChar, Path.AltDirectorySeparatorChar).Length;
 
                 // Build up a list of all directories including sub-directories...
                 while (iDirCount < directories.Count) {
@@ -134,10 +137,10 @@ namespace VALVOBEX.QuickReport {
                         if (!diFullName.EndsWith("" + Path.DirectorySeparatorChar)) {
                             diFullName += Path.DirectorySeparatorChar;
                         }
-                        // The relative part keeps the source's leading separator only when the
-                        // source path has no trailing one; e.g. source C:\A, sub C:\A\B gives \B,
-                        // appended to D:\X\ to make D:\X\\B, which Windows paths tolerate.
-                        string diName = diFullName + di.FullName.Remove(0, diSource.FullName.Length);
+                        // The relative part keeps its leading separator; e.g. source C:\A or C:\A\,
+                        // sub C:\A\B gives \B, appended to D:\X\ to make D:\X\\B, which Windows
+                        // paths tolerate.
+                        string diName = diFullName + di.FullName.Remove(0, sourceLength);
                         if (!Directory.Exists(diName)) {
                             Directory.CreateDirectory(diName);
                         }
@@ -161,8 +164,8 @@ namespace VALVOBEX.QuickReport {
                     sourceFiles[iFileCount] = srcFileInfo.FullName;
                     // Destination paths mirror the source tree by stripping the source prefix, so
                     // every file lands in the matching folder created above; this relies on every
-                    // listed path starting with diSource.FullName.
-                    destinationFiles[iFileCount] = diDestinationFullName + srcFileInfo.FullName.Remove(0, diSource.FullName.Length);
+                    // listed path starting with the source path.
+                    destinationFiles[iFileCount] = diDestinationFullName + srcFileInfo.FullName.Remove(0, sourceLength);
 
                     iFileCount++; // Next file in list...
                 }

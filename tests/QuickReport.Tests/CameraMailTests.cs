@@ -1,5 +1,12 @@
+using System;
+using System.Diagnostics;
 using System.IO;
+using System.Threading;
 using System.Windows.Forms;
+using LogicNP.FolderViewControl;
+using Microsoft.Win32;
+using VALVOBEX.QuickReport;
+using VALVOBEX.QuickReport.Properties;
 using MailItemClass = Microsoft.Office.Interop.Outlook.MailItemClass;
 using Xunit;
 
@@ -7,6 +14,115 @@ namespace QuickReport.Tests
 {
     public class CameraMailTests
     {
+        private const string CameraMap = @"SOFTWARE\VALVOBEX Systems\ThermaCAM Connect\Map";
+
+        /// <summary>Runs a shell command line in folder.</summary>
+        private static void Sh(string folder, string command)
+        {
+            ProcessStartInfo start = new ProcessStartInfo("sh", "-c \"" + command + "\"") { WorkingDirectory = folder, UseShellExecute = false };
+            Process.Start(start).WaitForExit();
+        }
+
+        /// <summary>
+        /// The camera stand-in's folder in a new working folder: "Z:\" with images in two
+        /// sub-folders, a note and a hidden folder. Under MONO_IOMAP Mono lists "Z:\" through
+        /// "Z:", so that is a link to it.
+        /// </summary>
+        private static string Camera()
+        {
+            string folder = Ui.NewFolder();
+            Sh(folder, "mkdir -p 'Z:\\/DCIM/100' 'Z:\\/DCIM/101' 'Z:\\/.trash' && ln -s 'Z:\\' 'Z:'");
+            Images.IR(Path.Combine(folder, "Z:/DCIM/100"), "IR_0101.jpg", 60, 200, "range=0;100");
+            foreach (string name in new[] { "DCIM/101/DC_0102.jpg", "DCIM/101/SEQ_0103.seq", "DCIM/101/iron.pal", "DCIM/notes.txt", ".trash/IR_0001.jpg" })
+            {
+                File.WriteAllText(Path.Combine(folder, "Z:/" + name), name);
+            }
+            return folder;
+        }
+
+        /// <summary>The camera monitor's map entry of the camera stand-in.</summary>
+        private static void ConnectCamera()
+        {
+            Registry.CurrentUser.CreateSubKey(CameraMap + @"\1").SetValue("Z:", "Z:");
+        }
+
+        [Fact]
+        public void TransferCopiesTheImagesWithTheirFoldersIntoTheDateFolderAndMoveEmptiesTheCamera()
+        {
+            string camera = Camera();
+            string destination = Ui.NewFolder();
+            string working = Environment.CurrentDirectory;
+            Ui.WithForm(destination, (form, files) =>
+            {
+                Ui.Answered.Clear();
+                Ui.Answer("OK");
+                Ui.Menu(form, "m_buttonTransferImages");
+                Assert.Contains("No camera is connected.", string.Join("\n", Ui.Answered));
+
+                ConnectCamera();
+                Environment.CurrentDirectory = camera;
+                try
+                {
+                    foreach (bool move in new[] { false, true })
+                    {
+                        Ui.Answer((Action<Form>)(dialog =>
+                        {
+                            Ui.Field<TextBox>(dialog, "textBoxDestinationFolder").Text = destination;
+                            Ui.Field<CheckBox>(dialog, "checkBoxCreateSubFolder").Checked = !move;
+                            Ui.Field<RadioButton>(dialog, "radioButtonMove").Checked = move;
+                            Ui.Click(dialog, "OK");
+                        }));
+                        Ui.Menu(form, "m_buttonTransferImages");
+                        string target = move ? destination : Path.Combine(destination, DateTime.Today.ToString("yyyy-MM-dd"));
+                        foreach (string name in new[] { "DCIM/100/IR_0101.jpg", "DCIM/101/DC_0102.jpg", "DCIM/101/SEQ_0103.seq", "DCIM/101/iron.pal" })
+                        {
+                            Assert.True(File.Exists(Path.Combine(target, name)), name);
+                            Assert.Equal(!move, File.Exists(Path.Combine(camera, "Z:/" + name)));
+                        }
+                        Assert.False(File.Exists(Path.Combine(target, "DCIM/notes.txt")));
+                        Assert.False(Directory.Exists(Path.Combine(target, ".trash")));
+                        Assert.Equal(target, Ui.Field<FolderView>(form, "m_folderView").SelectedNode.Path);
+                    }
+                }
+                finally
+                {
+                    Environment.CurrentDirectory = working;
+                    Registry.CurrentUser.DeleteSubKeyTree(CameraMap);
+                    // Mono's Directory.Delete can't remove a name with a backslash under MONO_IOMAP.
+                    Sh(camera, "rm -rf 'Z:\\' 'Z:'");
+                }
+            });
+        }
+
+        [Fact]
+        public void StartedByTheCameraMonitorItOpensTheTransferDialogUnlessThatIsTurnedOff()
+        {
+            ConnectCamera();
+            try
+            {
+                foreach (bool show in new[] { true, false })
+                {
+                    Ui.Run(() =>
+                    {
+                        Settings.Default.ShowTransferDialog = show;
+                        Ui.Answered.Clear();
+                        Ui.Answer("Cancel");
+                        FormMain form = new FormMain();
+                        form.SetProgArgument("Z:");
+                        form.Show();
+                        Ui.Pump(1000);
+                        form.Close();
+                        Assert.Equal(show, string.Join("\n", Ui.Answered).StartsWith("Transfer images"));
+                    });
+                }
+            }
+            finally
+            {
+                Settings.Default.ShowTransferDialog = true;
+                Registry.CurrentUser.DeleteSubKeyTree(CameraMap);
+            }
+        }
+
         [Fact]
         public void SendToMailAttachesEverySelectedFile()
         {
