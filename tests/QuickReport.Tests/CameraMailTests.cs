@@ -1,5 +1,4 @@
 using System;
-using System.Diagnostics;
 using System.IO;
 using System.Threading;
 using System.Windows.Forms;
@@ -16,13 +15,6 @@ namespace QuickReport.Tests
     {
         private const string CameraMap = @"SOFTWARE\VALVOBEX Systems\ThermaCAM Connect\Map";
 
-        /// <summary>Runs a shell command line in folder.</summary>
-        private static void Sh(string folder, string command)
-        {
-            ProcessStartInfo start = new ProcessStartInfo("sh", "-c \"" + command + "\"") { WorkingDirectory = folder, UseShellExecute = false };
-            Process.Start(start).WaitForExit();
-        }
-
         /// <summary>
         /// The camera stand-in's folder in a new working folder: "Z:\" with images in two
         /// sub-folders, a note and a hidden folder. Under MONO_IOMAP Mono lists "Z:\" through
@@ -31,7 +23,7 @@ namespace QuickReport.Tests
         private static string Camera()
         {
             string folder = Ui.NewFolder();
-            Sh(folder, "mkdir -p 'Z:\\/DCIM/100' 'Z:\\/DCIM/101' 'Z:\\/.trash' && ln -s 'Z:\\' 'Z:'");
+            Ui.Sh(folder, "mkdir -p 'Z:\\/DCIM/100' 'Z:\\/DCIM/101' 'Z:\\/.trash' && ln -s 'Z:\\' 'Z:'");
             Images.IR(Path.Combine(folder, "Z:/DCIM/100"), "IR_0101.jpg", 60, 200, "range=0;100");
             foreach (string name in new[] { "DCIM/101/DC_0102.jpg", "DCIM/101/SEQ_0103.seq", "DCIM/101/iron.pal", "DCIM/notes.txt", ".trash/IR_0001.jpg" })
             {
@@ -89,7 +81,7 @@ namespace QuickReport.Tests
                     Environment.CurrentDirectory = working;
                     Registry.CurrentUser.DeleteSubKeyTree(CameraMap);
                     // Mono's Directory.Delete can't remove a name with a backslash under MONO_IOMAP.
-                    Sh(camera, "rm -rf 'Z:\\' 'Z:'");
+                    Ui.Sh(camera, "rm -rf 'Z:\\' 'Z:'");
                 }
             });
         }

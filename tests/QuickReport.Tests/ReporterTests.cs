@@ -1,5 +1,4 @@
 using System;
-using System.Diagnostics;
 using System.IO;
 using System.Threading;
 using System.Windows.Forms;
@@ -51,7 +50,7 @@ namespace QuickReport.Tests
             Images.Photo(images, "DC_0002.jpg");
             string install = Templates("Reporter 8.exe");
             Directory.CreateDirectory(Path.Combine(install, "Wizard"));
-            Process.Start(new ProcessStartInfo("sh", "-c \"ln -s $(command -v log-command) Wizard/RapidReportCreator.exe\"") { WorkingDirectory = install, UseShellExecute = false }).WaitForExit();
+            Ui.Sh(install, "ln -s $(command -v log-command) Wizard/RapidReportCreator.exe");
             string templates8 = Templates("Inspection.dot", "Summary.dot", "~$Summary.dot");
             string templates7 = Templates("Building.dot");
             Registry.LocalMachine.CreateSubKey(Reporter8).SetValue("InstallDir", install);

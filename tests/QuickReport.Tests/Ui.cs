@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.IO;
 using System.Reflection;
 using System.Threading;
@@ -246,6 +247,13 @@ namespace QuickReport.Tests
         public static T Field<T>(object owner, string name)
         {
             return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(owner);
+        }
+
+        /// <summary>Runs a shell command line in folder.</summary>
+        public static void Sh(string folder, string command)
+        {
+            ProcessStartInfo start = new ProcessStartInfo("sh", "-c \"" + command + "\"") { WorkingDirectory = folder, UseShellExecute = false };
+            Process.Start(start).WaitForExit();
         }
 
         public static string NewFolder()
