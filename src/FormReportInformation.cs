@@ -110,8 +110,10 @@ namespace VALVOBEX.QuickReport
 		private void FormReportInformation_FormClosed(object sender, FormClosedEventArgs e)
 		{
 			// The picture box image is disposed when the form closes, whether it was loaded here
-			// or set by the Logo calls.
-			pictureBoxLogo.Image.Dispose();
+			// or set by the Logo calls. The box lets go of it first: under Mono it can still paint.
+			Image logo = pictureBoxLogo.Image;
+			pictureBoxLogo.Image = null;
+			logo.Dispose();
 		}
 
 

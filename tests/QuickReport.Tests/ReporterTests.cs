@@ -75,7 +75,7 @@ namespace QuickReport.Tests
                     Assert.Equal(new[] { Path.Combine(templates8, "Summary.dot"), "0", Path.Combine(images, "DC_0002.jpg"), Path.Combine(images, "IR_0001.jpg") },
                         File.ReadAllLines(rapid));
                     string started = "RapidReportCreator.exe " + Path.Combine(Ui.Home, "config") + "\\VALVOBEX Systems\\rapid.dat";
-                    for (int wait = 0; wait < 50 && !File.ReadAllText(Ui.StandInLog).Contains(started); wait++)
+                    for (int wait = 0; wait < 50 && !(File.Exists(Ui.StandInLog) && File.ReadAllText(Ui.StandInLog).Contains(started)); wait++)
                     {
                         Thread.Sleep(100);
                     }

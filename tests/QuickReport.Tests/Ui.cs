@@ -26,10 +26,8 @@ namespace QuickReport.Tests
 
         static Ui()
         {
-            if (Directory.Exists(Home))
-            {
-                Directory.Delete(Home, true);
-            }
+            // Mono's Directory.Delete can't remove the camera stand-in's "Z:\" that a test left there.
+            Sh(AppDomain.CurrentDomain.BaseDirectory, "rm -rf test-home");
             Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", Path.Combine(Home, "registry"));
             Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(Home, "config"));
             Environment.SetEnvironmentVariable("XDG_DATA_HOME", Path.Combine(Home, "data"));
