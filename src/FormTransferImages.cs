@@ -3,6 +3,7 @@ using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
 using VALVOBEX.QuickReport.Properties;
+using ValvobexBSWObjects;
 
 namespace VALVOBEX.QuickReport
 {
@@ -139,7 +140,17 @@ namespace VALVOBEX.QuickReport
 		private void buttonOk_Click(object sender, EventArgs e)
 		{
 			textBoxDestinationFolderDup = textBoxDestinationFolder.Text;
-			Directory.CreateDirectory(DestinationFolder);
+			try
+			{
+				Directory.CreateDirectory(DestinationFolder);
+			}
+			catch (Exception error)
+			{
+				// No folder can be made there: the dialog stays open and says why.
+				MessageBoxEx.Show(StringResources.GetResourceString("LABEL_DESTINATION_FOLDER") + ": " + error.Message,
+					StringResources.GetAppName(), MessageBoxButtons.OK, MessageBoxIcon.Warning);
+				return;
+			}
 			Settings.Default.ShowTransferDialog = checkBoxShowTransferImages.Checked;
 			this.DialogResult = DialogResult.OK;
 		}

@@ -28,29 +28,39 @@ namespace VALVOBEX.QuickReport
 
 		public IntPtr OwnerWindow { set { m_ownerWindow = value; } }
 
+		/// <summary>
+		/// False when a file could not be copied or moved; a file onto itself is left as it is.
+		/// </summary>
 		public bool DoOperation()
 		{
-			for (int i = 0; i < m_sourceFiles.Length; i++)
+			try
 			{
-				string source = m_sourceFiles[i];
-				string dest = m_destFiles[i];
-				if (source == null || dest == null)
+				for (int i = 0; i < m_sourceFiles.Length; i++)
 				{
-					continue;
-				}
-				Directory.CreateDirectory(Path.GetDirectoryName(Path.GetFullPath(dest)));
-				if (m_operation == FileOperations.FO_MOVE)
-				{
-					if (File.Exists(dest))
+					string source = m_sourceFiles[i];
+					string dest = m_destFiles[i];
+					if (source == null || dest == null || Path.GetFullPath(source) == Path.GetFullPath(dest))
 					{
-						File.Delete(dest);
+						continue;
 					}
-					File.Move(source, dest);
+					Directory.CreateDirectory(Path.GetDirectoryName(Path.GetFullPath(dest)));
+					if (m_operation == FileOperations.FO_MOVE)
+					{
+						if (File.Exists(dest))
+						{
+							File.Delete(dest);
+						}
+						File.Move(source, dest);
+					}
+					else
+					{
+						File.Copy(source, dest, true);
+					}
 				}
-				else
-				{
-					File.Copy(source, dest, true);
-				}
+			}
+			catch (Exception)
+			{
+				return false;
 			}
 			return true;
 		}

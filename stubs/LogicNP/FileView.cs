@@ -62,6 +62,8 @@ namespace LogicNP.FileViewControl
         private string m_folder;
         private Size m_thumbnailSize = new Size(96, 96);
         private int m_walkIndex;
+        private readonly FileSystemWatcher m_watcher = new FileSystemWatcher();
+        private bool m_refreshPending;
 
         public FileView(IContainer container)
         {
@@ -78,6 +80,10 @@ namespace LogicNP.FileViewControl
             LargeImageList.ImageSize = m_thumbnailSize;
             View = View.LargeIcon;
             HideSelection = false;
+            // The list follows the files added to, removed from or renamed in its folder.
+            m_watcher.Created += FolderChanged;
+            m_watcher.Deleted += FolderChanged;
+            m_watcher.Renamed += FolderChanged;
         }
 
         public event AfterSelectionChangeEventHandler AfterSelectionChange;
@@ -117,6 +123,15 @@ namespace LogicNP.FileViewControl
             set
             {
                 m_folder = value;
+                m_watcher.EnableRaisingEvents = false;
+                try
+                {
+                    m_watcher.Path = value;
+                    m_watcher.EnableRaisingEvents = true;
+                }
+                catch (Exception)
+                {
+                }
                 RefreshView();
             }
         }
@@ -234,6 +249,43 @@ namespace LogicNP.FileViewControl
             {
                 AfterFill(this, EventArgs.Empty);
             }
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                m_watcher.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        /// <summary>
+        /// On the watcher's thread: one refresh on the list's thread for a burst of changes; the
+        /// files that were selected and are still there stay selected.
+        /// </summary>
+        private void FolderChanged(object sender, FileSystemEventArgs e)
+        {
+            if (m_refreshPending || !IsHandleCreated)
+            {
+                return;
+            }
+            m_refreshPending = true;
+            BeginInvoke((MethodInvoker)delegate
+            {
+                m_refreshPending = false;
+                List<string> selected = new List<string>();
+                foreach (ListItem item in SelectedItems)
+                {
+                    selected.Add(item.Path);
+                }
+                RefreshView();
+                foreach (ListItem item in Items)
+                {
+                    item.Selected = selected.Contains(item.Path);
+                }
+                OnSelectedIndexChanged(EventArgs.Empty);
+            });
         }
 
         private Bitmap MakeThumbnail(string fileName)

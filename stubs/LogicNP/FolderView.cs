@@ -353,8 +353,9 @@ namespace LogicNP.FolderViewControl
             {
                 path = Path.Combine(parent.Path, "New Folder (" + i + ")");
             }
-            Directory.CreateDirectory(path);
+            // The sub-folders are read before the new one is made, which is added once below.
             parent.Fill(this);
+            Directory.CreateDirectory(path);
             FOVTreeNode node = new FOVTreeNode(path, Path.GetFileName(path));
             AddNode(parent.Nodes, node);
             parent.Expand();

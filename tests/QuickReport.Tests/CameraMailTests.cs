@@ -55,6 +55,18 @@ namespace QuickReport.Tests
                 Environment.CurrentDirectory = camera;
                 try
                 {
+                    bool stayedOpen = false;
+                    Ui.Answer((Action<Form>)(dialog =>
+                    {
+                        Ui.Field<TextBox>(dialog, "textBoxDestinationFolder").Text = string.Empty;
+                        Ui.Click(dialog, "OK");
+                        stayedOpen = dialog.Visible;
+                        Ui.Click(dialog, "Cancel");
+                    }), "OK");
+                    Ui.Menu(form, "m_buttonTransferImages");
+                    Assert.True(stayedOpen);
+                    Assert.Contains("Destination folder: ", string.Join("\n", Ui.Answered));
+
                     foreach (bool move in new[] { false, true })
                     {
                         Ui.Answer((Action<Form>)(dialog =>

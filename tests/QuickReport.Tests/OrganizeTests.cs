@@ -96,6 +96,14 @@ namespace QuickReport.Tests
                 files.Focus();
                 files.GetListItem(1).Selected = true;
                 files.GetListItem(3).Selected = true;
+                // Onto their own folder the files stay as they were.
+                Settings.Default.ImageFolder = folder;
+                Ui.Answer("OK", "OK");
+                Ui.Menu(form, "menuEditCopyToFolder");
+                Ui.Menu(form, "menuEditMoveToFolder");
+                Assert.Equal("IR_0003.tw", File.ReadAllText(Path.Combine(folder, "IR_0003.tw")));
+                Assert.Equal("DC_0002.jpg", File.ReadAllText(Path.Combine(folder, "DC_0002.jpg")));
+
                 Settings.Default.ImageFolder = copies;
                 Ui.Answer("OK");
                 Ui.Menu(form, "menuEditCopyToFolder");
