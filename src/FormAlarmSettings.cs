@@ -383,7 +383,9 @@ namespace VALVOBEX.QuickReport
         /// </summary>
         private void tabControlAlarmValues_SelectedIndexChanged(object sender, EventArgs e)
         {
-            m_activeTab = tabControlAlarmValues.SelectedIndex;
+            // By page, not index: Mono raises this when Load removes the first page, and the
+            // dew-point page is then at index 0.
+            m_activeTab = tabControlAlarmValues.SelectedTab == tabPage2 ? 1 : 0;
         }
 
         private bool ValidateRelHum()
@@ -438,8 +440,9 @@ namespace VALVOBEX.QuickReport
         }
 
         /// <summary>
-        /// Because buttonOK has DialogResult.OK, the dialog would close on click; setting None
-        /// keeps it open when applying fails. FormClosing still validates again afterwards.
+        /// buttonOK has no DialogResult of its own (under Mono a button's DialogResult closes the
+        /// dialog before this handler runs): OK is set only when applying succeeds, so a failure
+        /// keeps the dialog open. FormClosing still validates again afterwards.
         /// </summary>
         private void buttonOK_Click(object sender, EventArgs e)
         {
@@ -448,7 +451,9 @@ namespace VALVOBEX.QuickReport
             {
                 //cancel dialog closing
                 DialogResult = DialogResult.None;
+                return;
             }
+            DialogResult = DialogResult.OK;
         }
 
         /// <summary>
@@ -601,7 +606,6 @@ namespace VALVOBEX.QuickReport
             // 
             // buttonOK
             // 
-            this.buttonOK.DialogResult = System.Windows.Forms.DialogResult.OK;
             this.buttonOK.Location = new System.Drawing.Point(46, 138);
             this.buttonOK.Name = "buttonOK";
             this.buttonOK.Size = new System.Drawing.Size(75, 23);

@@ -84,6 +84,7 @@ namespace VALVOBEX.QuickReport
 		private PrintDocument m_printDoc = null;
 		private int m_PrintPage = 0;
         private int m_currentSingleImage = 0;   // used to control which image should be visualized in the viewer
+        private bool m_analyzeShown = false;    // the Analyze tab shows its image until another tab is entered
 
         private bool m_IRChanged = false;
         private bool m_PhotoChanged = false;
@@ -571,6 +572,7 @@ namespace VALVOBEX.QuickReport
 
 		private void tabPage1_Enter(object sender, System.EventArgs e)
 		{
+			m_analyzeShown = false;
 			menuFileDelete.ShortcutKeys = Keys.None;
 			// The single FileView instance is moved between tab 1 and tab 3, so every Enter adds
 			// it and every Leave removes it.
@@ -609,6 +611,10 @@ namespace VALVOBEX.QuickReport
 
 		private void tabPage2_Enter(object sender, System.EventArgs e)
 		{
+			// Mono raises this Enter again on a click into the page, which must not reopen the image.
+			if (m_analyzeShown)
+				return;
+			m_analyzeShown = true;
 			menuFileDelete.ShortcutKeys = Keys.None;
 
 			toolStripContainer1.SuspendLayout();
@@ -680,6 +686,7 @@ namespace VALVOBEX.QuickReport
 
 		private void tabPage3_Enter(object sender, System.EventArgs e)
 		{
+			m_analyzeShown = false;
 		    StopVoiceComment();
 			menuFileDelete.ShortcutKeys = Keys.None;
 

@@ -56,10 +56,13 @@ namespace VALVOBEX.QuickReport
             if (isExist())
             {
                 MessageBoxEx.Show(txtLabel.Text + "  " + StringResources.GetResourceString("LABEL_ALREADY_EXIST"));
-                // None overrides btnOK's DialogResult of OK, so the dialog stays open until the
-                // label is unique.
+                // btnOK has no DialogResult of its own (under Mono a button's DialogResult closes
+                // the dialog before this handler runs), so the dialog stays open until the label
+                // is unique.
                 this.DialogResult = DialogResult.None;
+                return;
             }
+            this.DialogResult = DialogResult.OK;
         }
 
         private bool isExist()
@@ -178,7 +181,6 @@ namespace VALVOBEX.QuickReport
             // 
             // btnOK
             // 
-            this.btnOK.DialogResult = System.Windows.Forms.DialogResult.OK;
             this.btnOK.Location = new System.Drawing.Point(68, 110);
             this.btnOK.Name = "btnOK";
             this.btnOK.Size = new System.Drawing.Size(75, 23);

@@ -102,7 +102,7 @@ namespace VALVOBEX.QuickReport.Controls
 			// with the image.
 			if( this.Image != null )
 			{
-				this.Image.Save(fileName, ImageFormat.Jpeg);
+				this.Image.Save(fileName, fileName.EndsWith(".bmp", StringComparison.OrdinalIgnoreCase) ? ImageFormat.Bmp : ImageFormat.Jpeg);
 			}
 		}
 
@@ -152,6 +152,7 @@ namespace VALVOBEX.QuickReport.Controls
 		{
 			if (this.Image != null)
 			{
+				TakeCopy();
 				this.Image.RotateFlip(RotateFlipType.Rotate270FlipNone);
 				// RotateFlip changes the image in place without invalidating the control, so the
 				// repaint is forced here.
@@ -163,9 +164,21 @@ namespace VALVOBEX.QuickReport.Controls
 		{
 			if (this.Image != null)
 			{
+				TakeCopy();
 				this.Image.RotateFlip(RotateFlipType.Rotate90FlipNone);
 				this.Refresh();
 			}
+		}
+
+		/// <summary>
+		/// Shows a copy of the photo in its place: libgdiplus frees a decoded JPEG twice when it
+		/// rotates it in place.
+		/// </summary>
+		private void TakeCopy()
+		{
+			Image photo = this.Image;
+			this.Image = new Bitmap(photo);
+			photo.Dispose();
 		}
 
 		private void GetImageInformation()

@@ -101,6 +101,8 @@ namespace QuickReport.Tests
                 Assert.Equal("IR_0001.jpg", name.Text);
 
                 Ui.Menu(form, "m_buttonRotateLeft");
+                // A click into the page keeps the change (Mono enters the page again).
+                Ui.Field<AxIRViewer>(form, "m_IRViewer").Select();
                 Ui.Answer("Cancel");
                 Ui.Menu(form, "m_buttonNext");
                 Assert.Equal("IR_0001.jpg", name.Text);
@@ -210,10 +212,24 @@ namespace QuickReport.Tests
                 fill("Wall", "North");
                 Ui.Field<ToolStripButton>(panel, "toolStripButtonAddTxtCmt").PerformClick();
                 Ui.Pump();
-                fill("Room", "Hall");
-                Ui.Answer("OK");
+                bool keptOpen = false;
+                Ui.Answer((Action<Form>)(dialog =>
+                {
+                    Ui.Field<TextBox>(dialog, "txtLabel").Text = "Room";
+                    Ui.Click(dialog, "OK");
+                    // Looked at after the dialog's own loop has handled a few messages.
+                    Timer later = new Timer { Interval = 500 };
+                    later.Tick += delegate
+                    {
+                        later.Stop();
+                        keptOpen = dialog.Visible && Ui.Field<TextBox>(dialog, "txtLabel").Text == "Room";
+                        Ui.Click(dialog, "Cancel");
+                    };
+                    later.Start();
+                }), "OK");
                 Ui.Field<ToolStripButton>(panel, "toolStripButtonAddTxtCmt").PerformClick();
                 Ui.Pump();
+                Assert.True(keptOpen);
                 Assert.Contains("Room  This label already exists.", Ui.Answered[Ui.Answered.Count - 1]);
                 Assert.Equal(2, comments.Items.Count);
 
@@ -234,10 +250,16 @@ namespace QuickReport.Tests
         }
 
         [Fact]
-        public void SaveWritesTheDescriptionIntoTheImage()
+        public void SaveWritesTheDescriptionIntoTheImageAndTurnedPhotosInTheFormatOfTheirName()
         {
             string folder = Ui.NewFolder();
             string path = Images.IR(folder, "IR_0001.jpg", 0, 255, "range=0;100");
+            string jpeg = Images.Photo(folder, "PH_0002.jpg");
+            string bitmap = Path.Combine(folder, "PH_0003.bmp");
+            using (Bitmap picture = new Bitmap(8, 4))
+            {
+                picture.Save(bitmap, System.Drawing.Imaging.ImageFormat.Bmp);
+            }
             Ui.WithForm(folder, (form, files) =>
             {
                 Open(form, files, 1);
@@ -246,6 +268,20 @@ namespace QuickReport.Tests
                 IRSDKClass saved = new IRSDKClass();
                 saved.Open(path);
                 Assert.Equal("Roof", ((ITextComment)saved).UserComment);
+
+                foreach (string photo in new[] { jpeg, bitmap })
+                {
+                    Ui.Menu(form, "m_buttonNext");
+                    Ui.Menu(form, "m_buttonRotateLeft");
+                    Ui.Menu(form, "m_buttonRotateRight");
+                    Ui.Menu(form, "m_buttonRotateRight");
+                    Ui.Menu(form, "m_buttonSaveImage");
+                    using (Image turned = Image.FromStream(new MemoryStream(File.ReadAllBytes(photo))))
+                    {
+                        Assert.Equal(photo == jpeg ? System.Drawing.Imaging.ImageFormat.Jpeg : System.Drawing.Imaging.ImageFormat.Bmp, turned.RawFormat);
+                        Assert.Equal(photo == jpeg ? 48 : 4, turned.Width);
+                    }
+                }
 
             });
         }

@@ -120,16 +120,21 @@ namespace QuickReport.Tests
                 Settings.Default.AlarmAtmTemp = 20;
                 Settings.Default.AlarmRelHum = 0.6;
                 Ui.Menu(form, "menuIsoDewpoint");
+                string refused = null;
+                Ui.Answered.Clear();
                 Ui.Answer((Action<Form>)(dialog =>
                 {
                     Ui.Field<TextBox>(dialog, "textBoxRelHum").Text = "150";
                     Ui.Click(dialog, "OK");
+                    refused = Ui.Measurements(form);
                     Ui.Field<TextBox>(dialog, "textBoxRelHum").Text = "80";
                     Ui.Field<TextBox>(dialog, "textBoxAtmTemp").Text = "25";
                     Ui.Click(dialog, "OK");
                 }), "OK");
                 Ui.Menu(form, "menuAlarmSettings");
-                Assert.Contains("between 0 and 100", Ui.Answered[Ui.Answered.Count - 1]);
+                // One message, and the refused humidity reaches no alarm: 20 °C and 60 % give 12.0 °C.
+                Assert.Single(Ui.Answered.FindAll(text => text.Contains("between 0 and 100")));
+                Assert.Contains("Dew point|0.0 °C|12.0 °C|", refused);
                 // Dew point of air at 25 °C and 80 %: 21.3 °C.
                 Assert.Contains("Dew point|0.0 °C|21.3 °C|", Ui.Measurements(form));
                 Assert.Equal(0.8, Settings.Default.AlarmRelHum, 3);
