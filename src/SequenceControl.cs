@@ -202,12 +202,14 @@ namespace VALVOBEX.QuickReport
 			// SetImageInterface, so the playback buttons below are still re-enabled.
 			try
 			{
-				m_imageInterface.MoveFirst();
-				m_seqNavigator.Value = m_imageInterface.GetCurImgSeqPos();
 				// CancelAsync only requests cancellation. The worker stops at its next
 				// CancellationPending check, and RunWorkerCompleted then clears the checked play
-				// buttons.
+				// buttons. The first image is shown once the worker and its reported progress are done.
 				m_BackgroundWorker.CancelAsync();
+				while (m_BackgroundWorker.IsBusy)
+					Application.DoEvents();
+				m_imageInterface.MoveFirst();
+				m_seqNavigator.Value = m_imageInterface.GetCurImgSeqPos();
                 int currentImage = m_seqNavigator.Value + 1;
 				m_dropDownNavigate.Text = "Image " + currentImage.ToString() + " of " + m_imageCount.ToString();
 			}
@@ -393,15 +395,14 @@ namespace VALVOBEX.QuickReport
 				// i.e. m_currentPosition + 1 calls; from position 4 that is 5 calls.
 				for (int i = m_currentPosition; i >= 0; i--)
 				{                    
-					m_imageInterface.MovePrev();
-
-                    // Cancellation is checked only after each move, so one more image can be moved
-                    // before the worker exits.
+                    // Cancellation is checked before each move, so every image moved to is reported.
                     if (bw.CancellationPending)
                     {
                         e.Cancel = true;
                         return;
                     }
+
+					m_imageInterface.MovePrev();
 
                     // The image position, not a percentage, is passed as the progress value;
                     // ProgressChanged assigns it directly to the trackbar.
@@ -415,13 +416,13 @@ namespace VALVOBEX.QuickReport
 			{
 				// Forward playback makes m_imageCount - m_currentPosition moves; with 10 images
 				// from position 3 that is 7 calls.
-				m_imageInterface.MoveNext();
-
                 if (bw.CancellationPending)
                 {
                     e.Cancel = true;
                     return;
                 }             
+
+				m_imageInterface.MoveNext();
 
                 bw.ReportProgress(m_imageInterface.GetCurImgSeqPos());
 			}
@@ -435,7 +436,8 @@ namespace VALVOBEX.QuickReport
 		/// <param name="e">event data</param>
 		private void m_BackgroundWorker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
 		{
-			if (e.Cancelled == false)
+			// A Pause or Stop pressed after the last move, before this ran, cancels the repeat too.
+			if (e.Cancelled == false && !m_BackgroundWorker.CancellationPending)
 			{
 				// Play back the sequence in the forward direction
 				if (m_playingFwd == true)

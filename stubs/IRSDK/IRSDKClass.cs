@@ -42,6 +42,8 @@ namespace IRSDKLib
         private string m_fileName;
         private byte[][] m_frames = { new byte[1] };
         private int m_width = 1, m_height = 1, m_frame;
+        private double m_frameRate = 10;        // frames a second of a sequence
+        private bool m_adjustEveryFrame;
         private double m_tmin, m_tmax = 1, m_scaleLow, m_scaleHigh = 1;
         private string m_camera = string.Empty, m_lens = string.Empty;
         private DateTime m_created = DateTime.Now;
@@ -139,6 +141,7 @@ namespace IRSDKLib
             m_fusionEnable = 0;
             m_zoom = 1;
             m_frame = 0;
+            m_frameRate = 10;
             m_emissivity = 1;
             m_reflTemp = m_atmTemp = 20;
             m_relHum = 0.5;
@@ -167,6 +170,7 @@ namespace IRSDKLib
                     case "palette": paletteName = pair.Value; break;
                     case "zoom": m_zoom = (float)Num(v[0]); break;
                     case "frames": frames = Math.Max(1, (int)Num(v[0])); break;
+                    case "framerate": m_frameRate = Num(v[0]); break;
                     case "photo": m_photo = pair.Value; break;
                     case "fusion": m_fusionEnable = (int)Num(v[0]); m_fusionBlend = (float)Num(v[1]); break;
                     case "isotherm":
@@ -265,7 +269,7 @@ namespace IRSDKLib
             {
                 sb.Append("palette=" + m_paletteName + "\n");
             }
-            sb.Append("zoom=" + Num(m_zoom) + "\nframes=" + m_frames.Length + "\n");
+            sb.Append("zoom=" + Num(m_zoom) + "\nframes=" + m_frames.Length + "\nframerate=" + Num(m_frameRate) + "\n");
             if (m_photo != null)
             {
                 sb.Append("photo=" + m_photo + "\nfusion=" + m_fusionEnable + "|" + Num(m_fusionBlend) + "\n");
@@ -456,7 +460,11 @@ namespace IRSDKLib
             }
         }
 
-        public short PrefScaleType { set { } }
+        /// <summary>
+        /// 1, what the program sets while its "Auto adjust every frame" button is down, adjusts
+        /// each frame shown to its own minimum and maximum; 0 keeps the scale.
+        /// </summary>
+        public short PrefScaleType { set { m_adjustEveryFrame = value == (short)IR_PREFSCALE_TYPE.IR_PREFSCALE_MANUAL; } }
 
         public int HasSound()
         {
@@ -510,13 +518,27 @@ namespace IRSDKLib
         public void MoveTo(int position)
         {
             m_frame = Math.Max(0, Math.Min(m_frames.Length - 1, position));
+            if (m_adjustEveryFrame)
+            {
+                FrameMinMax(out m_scaleLow, out m_scaleHigh);
+            }
             OnChanged();
         }
 
         public void MoveFirst() { MoveTo(0); }
         public void MoveLast() { MoveTo(m_frames.Length - 1); }
-        public void MoveNext() { MoveTo(m_frame + 1); }
-        public void MovePrev() { MoveTo(m_frame - 1); }
+        public void MoveNext() { Step(1); }
+        public void MovePrev() { Step(-1); }
+
+        /// <summary>A step of playback: another frame is shown one frame period later, as recorded.</summary>
+        private void Step(int by)
+        {
+            if (m_frame + by >= 0 && m_frame + by < m_frames.Length)
+            {
+                Thread.Sleep((int)(1000 / m_frameRate));
+            }
+            MoveTo(m_frame + by);
+        }
         public int GetCurImgSeqPos() { return m_frame; }
 
         public void SaveAsCSV(string separator, int flag, int objectParameters, int textComments, string fileName)
@@ -689,7 +711,9 @@ namespace IRSDKLib
                 {
                     // Fusion: the IR picture under the visual photo, blended by m_fusionBlend.
                     g.DrawImage(picture, dest);
-                    using (Image visual = Image.FromFile(photo))
+                    // A 32-bit copy: libgdiplus draws a 24-bit picture opaquely whatever its alpha.
+                    using (Image file = Image.FromFile(photo))
+                    using (Bitmap visual = new Bitmap(file))
                     {
                         ColorMatrix matrix = new ColorMatrix();
                         matrix.Matrix33 = m_fusionBlend;

@@ -90,7 +90,7 @@ namespace QuickReport.Tests
         public void FusionDialogBlendsThePhotoAndTurnsRotationOff()
         {
             string folder = Ui.NewFolder();
-            Images.IR(folder, "IR_0001.jpg", 0, 0, "range=0;100", "photo=visual.jpg");
+            Images.IR(folder, "IR_0001.jpg", 255, 255, "range=0;100", "photo=visual.jpg");
             using (Bitmap photo = new Bitmap(32, 24))
             using (Graphics g = Graphics.FromImage(photo))
             {
@@ -104,7 +104,7 @@ namespace QuickReport.Tests
                 Assert.False(Ui.Field<ToolStripButton>(form, "m_buttonRotateLeft").Enabled);
                 Ui.Answer((Action<Form>)(dialog =>
                 {
-                    Ui.Find<TrackBar>(dialog, t => true).Value = 100;
+                    Ui.Find<TrackBar>(dialog, t => true).Value = 70;
                     Ui.Click(dialog, "OK");
                 }));
                 Ui.Menu(form, "m_buttonImageFusion");
@@ -114,7 +114,9 @@ namespace QuickReport.Tests
                 long handle = ((IDib)Ui.Field<AxIRViewer>(form, "m_IRViewer").IRSDK).GetThumbNail(32, 24);
                 using (Bitmap shown = Image.FromHbitmap(new IntPtr(handle)))
                 {
-                    Assert.True(shown.GetPixel(16, 12).R > 200 && shown.GetPixel(16, 12).G < 60);
+                    // 70 % red over the white IR picture.
+                    Color pixel = shown.GetPixel(16, 12);
+                    Assert.True(pixel.R > 245 && pixel.G > 66 && pixel.G < 86 && pixel.B > 66 && pixel.B < 86, pixel.ToString());
                 }
                 Assert.False(Ui.Field<ToolStripButton>(form, "m_buttonRotateLeft").Enabled);
                 Ui.Answer("Discard");
@@ -122,41 +124,80 @@ namespace QuickReport.Tests
         }
 
         [Fact]
-        public void SequencePlaysThroughItsFramesBothWays()
+        public void SequencePlaysAtItsFrameRatePausesStopsRepeatsAndAdjustsEveryFrame()
         {
+            // Ten frames of 16x16 at 10 a second: frame f is 10 f degrees on the left, 10 f + 100 on the right.
             string folder = Ui.NewFolder();
             string path = Path.Combine(folder, "IR_0001.jpg");
-            using (Bitmap frames = new Bitmap(16, 48))
+            using (Bitmap frames = new Bitmap(16, 160))
             {
-                for (int y = 0; y < 48; y++)
+                for (int y = 0; y < 160; y++)
                 {
                     for (int x = 0; x < 16; x++)
                     {
-                        int g = y / 16 * 100;
+                        int g = y / 16 * 10 + (x < 8 ? 0 : 100);
                         frames.SetPixel(x, y, Color.FromArgb(g, g, g));
                     }
                 }
-                IRSDKClass.WriteIRImage(path, frames, IRSDKClass.Magic + "\nrange=0;255\nframes=3\n");
+                IRSDKClass.WriteIRImage(path, frames, IRSDKClass.Magic + "\nrange=0;255\nframes=10\nframerate=10\n");
             }
             Ui.WithForm(folder, (form, files) =>
             {
                 AnalyzeTests.Open(form, files, 1);
                 IImage sdk = (IImage)Ui.Field<AxIRViewer>(form, "m_IRViewer").IRSDK;
+                ToolStripItem label = Ui.Field<ToolStripItem>(form, "m_SeqPosDropdown");
+                Func<int, int, Color> pixel = (x, y) =>
+                {
+                    using (Bitmap shown = Image.FromHbitmap(new IntPtr(((IDib)sdk).GetThumbNail(16, 16))))
+                    {
+                        return shown.GetPixel(x, y);
+                    }
+                };
                 Assert.True(Ui.Field<ToolStrip>(form, "m_toolStripSeq").Visible);
                 Assert.Equal(24, Ui.Field<ToolStrip>(form, "m_toolStripSeq").Height);
-                Assert.Equal(3, sdk.ImageCount);
+                Assert.Equal(10, sdk.ImageCount);
                 Ui.Menu(form, "m_buttonGotoEndOfSeq");
-                Assert.Equal(2, sdk.GetCurImgSeqPos());
-                Assert.Contains("Image|200.0 °C|", Ui.Measurements(form));
+                Assert.Equal(9, sdk.GetCurImgSeqPos());
+                Assert.Contains("Image|90.0 °C|", Ui.Measurements(form));
                 Ui.Menu(form, "m_buttonPlaySeqReversed");
+                Assert.NotEqual(0, sdk.GetCurImgSeqPos());
                 Ui.Pump(2500);
                 Assert.Equal(0, sdk.GetCurImgSeqPos());
                 Assert.Contains("Image|0.0 °C|", Ui.Measurements(form));
+
+                // Pause holds the frame the label names, Play goes on from it, Stop shows the first.
                 Ui.Menu(form, "m_buttonPlaySeqForward");
-                Ui.Pump(2500);
-                Assert.Equal(2, sdk.GetCurImgSeqPos());
-                Ui.Menu(form, "m_buttonGotoStartOfSeq");
+                Ui.Menu(form, "m_buttonPauseSeq");
+                int paused = sdk.GetCurImgSeqPos();
+                Ui.Pump();
+                Assert.Equal(paused, sdk.GetCurImgSeqPos());
+                Assert.Equal("Image " + (paused + 1) + " of 10", label.Text);
+                Ui.Menu(form, "m_buttonPlaySeqForward");
+                Ui.Menu(form, "m_buttonStopSeq");
+                Ui.Pump();
                 Assert.Equal(0, sdk.GetCurImgSeqPos());
+                Assert.Equal("Image 1 of 10", label.Text);
+
+                // Repeat plays again from the start until Pause.
+                Ui.Menu(form, "m_buttonRepeatSeq");
+                Ui.Menu(form, "m_buttonPlaySeqForward");
+                Ui.Pump(1300);
+                Ui.Menu(form, "m_buttonPauseSeq");
+                paused = sdk.GetCurImgSeqPos();
+                Ui.Pump(500);
+                Assert.Equal(paused, sdk.GetCurImgSeqPos());
+                Assert.Equal("Image " + (paused + 1) + " of 10", label.Text);
+                Ui.Menu(form, "m_buttonRepeatSeq");
+
+                // Auto adjust every frame: each frame's coldest pixel is black, its warmest white.
+                Ui.Menu(form, "m_buttonGotoStartOfSeq");
+                Ui.Menu(form, "m_buttonAutoAdjustSeq");
+                Ui.Menu(form, "m_buttonGotoEndOfSeq");
+                Assert.True(pixel(4, 8).R < 30 && pixel(12, 8).B > 220, pixel(4, 8) + " " + pixel(12, 8));
+                // Turned off, the scale of frame 9 stays: frame 0's warmest is then dark.
+                Ui.Menu(form, "m_buttonAutoAdjustSeq");
+                Ui.Menu(form, "m_buttonGotoStartOfSeq");
+                Assert.True(pixel(12, 8).R < 120, pixel(12, 8).ToString());
             });
         }
     }
