@@ -926,9 +926,9 @@ namespace VALVOBEX.QuickReport
         private void UpdateDrawTools()
         {
             m_buttonSelect.Checked = m_currentDrawTool == DrawTools.DrawToolSelect;
-            m_buttonFlyingSpot.Checked = m_currentDrawTool == DrawTools.DrawToolFlyingSpot;
+            m_buttonFlyingSpot.Checked = m_currentDrawTool == DrawTools.DrawToolFSpot;
             m_buttonSpot.Checked = m_currentDrawTool == DrawTools.DrawToolSpot;
-            m_buttonArea.Checked = m_currentDrawTool == DrawTools.DrawToolBoxArea;
+            m_buttonArea.Checked = m_currentDrawTool == DrawTools.DrawToolArea;
             m_buttonLine.Checked = m_currentDrawTool == DrawTools.DrawToolLine;
         }
         #endregion //DrawTools

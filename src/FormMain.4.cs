@@ -153,7 +153,7 @@ namespace VALVOBEX.QuickReport
 
 		private void m_buttonArea_Click(object sender, EventArgs e)
 		{
-			SetDrawTool(DrawTools.DrawToolBoxArea, ToolbarItems.ID_DRAW_BOXAREA);
+			SetDrawTool(DrawTools.DrawToolArea, ToolbarItems.ID_DRAW_BOXAREA);
 		}
 
 		private void m_buttonSpot_Click(object sender, EventArgs e)
@@ -163,7 +163,7 @@ namespace VALVOBEX.QuickReport
 
 		private void m_buttonFlyingSpot_Click(object sender, EventArgs e)
 		{
-			SetDrawTool(DrawTools.DrawToolFlyingSpot, ToolbarItems.ID_DRAW_FLYINGSPOT);
+			SetDrawTool(DrawTools.DrawToolFSpot, ToolbarItems.ID_DRAW_FLYINGSPOT);
 		}
 
 		private void m_buttonSelect_Click(object sender, EventArgs e)

@@ -65,8 +65,6 @@ namespace VALVOBEX.QuickReport
 			DrawToolFSpot,
 			DrawToolArea,
 			DrawToolLine,
-			DrawToolFlyingSpot,
-			DrawToolBoxArea,
 			DrawToolIsothermAbove,
 			DrawToolIsothermBelow,
 			DrawToolIsothermInterval

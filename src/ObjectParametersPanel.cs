@@ -672,9 +672,7 @@ namespace VALVOBEX.QuickReport
 							{
 								continue;
 							}
-							// Reuses the single MenuItem created for this index, so when an
-							// untitled group has several entries, the same item has its Text
-							// reassigned and is added again for each one.
+							// A new MenuItem for each entry of an untitled group.
 							mnuMainItem = new MenuItem();
 							mnuMainItem.Text = words[0] + " = " + words[1];
 							mnuMainItem.Click += new EventHandler( MenuClick );
