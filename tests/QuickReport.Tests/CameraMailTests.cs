@@ -92,8 +92,6 @@ namespace QuickReport.Tests
                 {
                     Environment.CurrentDirectory = working;
                     Registry.CurrentUser.DeleteSubKeyTree(CameraMap);
-                    // Mono's Directory.Delete can't remove a name with a backslash under MONO_IOMAP.
-                    Ui.Sh(camera, "rm -rf 'Z:\\' 'Z:'");
                 }
             });
         }
