@@ -309,6 +309,8 @@ namespace VALVOBEX.QuickReport
 		private void m_End_Click(object sender, EventArgs e)
 		{						
 			m_BackgroundWorker.CancelAsync();
+			while (m_BackgroundWorker.IsBusy)
+				Application.DoEvents();
 			m_imageInterface.MoveLast();
 			m_seqNavigator.Value = m_imageInterface.GetCurImgSeqPos();			
 			int currentImage = m_seqNavigator.Value + 1;
@@ -323,6 +325,8 @@ namespace VALVOBEX.QuickReport
 		private void m_Beginning_Click(object sender, EventArgs e)
 		{			
 			m_BackgroundWorker.CancelAsync();
+			while (m_BackgroundWorker.IsBusy)
+				Application.DoEvents();
 			m_imageInterface.MoveFirst();
 			m_seqNavigator.Value = m_imageInterface.GetCurImgSeqPos();
 			int currentImage = m_seqNavigator.Value + 1;

@@ -66,6 +66,7 @@ namespace IRSDKLib
         private System.Threading.Timer m_soundTimer;
         private DateTime m_soundStarted;
         private TimeSpan m_soundLeft;
+        private bool m_soundOn;
 
         /// <summary>Raised, on any thread, when the picture changes.</summary>
         internal event EventHandler Changed;
@@ -124,7 +125,7 @@ namespace IRSDKLib
 
         public void Open(string fileName)
         {
-            StopSound();
+            SoundFinished(null);
             string header = ReadHeader(fileName);
             if (header == null)
             {
@@ -1138,11 +1139,12 @@ namespace IRSDKLib
 
         public int OwnerHwnd { set { m_ownerHwnd = value; } }
 
-        /// <summary>No sound device here: playing waits the length of the .wav, then tells the owner window (message 953).</summary>
+        /// <summary>No sound device here: playing waits the length of the .wav. When it ends or is stopped, not paused, the owner window is told (message 953).</summary>
         public void Play()
         {
             StopSound();
             m_soundLeft = WaveLength(SoundFile);
+            m_soundOn = true;
             Resume();
         }
 
@@ -1164,7 +1166,7 @@ namespace IRSDKLib
 
         public void Stop()
         {
-            StopSound();
+            SoundFinished(null);
         }
 
         private void StopSound()
@@ -1179,7 +1181,11 @@ namespace IRSDKLib
         private void SoundFinished(object state)
         {
             StopSound();
-            ValvobexBSWObjects.Win32.PostMessage(new IntPtr(m_ownerHwnd), 953, IntPtr.Zero, IntPtr.Zero);
+            if (m_soundOn)
+            {
+                m_soundOn = false;
+                ValvobexBSWObjects.Win32.PostMessage(new IntPtr(m_ownerHwnd), 953, IntPtr.Zero, IntPtr.Zero);
+            }
         }
 
         #endregion

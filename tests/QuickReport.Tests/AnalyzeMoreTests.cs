@@ -31,6 +31,7 @@ namespace QuickReport.Tests
             string folder = Ui.NewFolder();
             Images.IR(folder, "IR_0001.jpg", 0, 255, "range=0;100");
             Wave(Path.Combine(folder, "IR_0001.wav"), 0.6);
+            Images.IR(folder, "IR_0002.jpg", 0, 255, "range=0;100");
             Ui.WithForm(folder, (form, files) =>
             {
                 AnalyzeTests.Open(form, files, 1);
@@ -46,6 +47,16 @@ namespace QuickReport.Tests
                 Ui.Pump(1500);
                 Assert.False(voice.Checked);
                 Assert.Equal("Play the voice comment", voice.ToolTipText);
+
+                // Another image, or another tab, stops the sound, and the button comes up.
+                voice.PerformClick();
+                Ui.Menu(form, "m_buttonNext");
+                Assert.False(voice.Checked);
+                Ui.Menu(form, "m_buttonPrevious");
+                voice.PerformClick();
+                Ui.Field<TabControl>(form, "tabControlMain").SelectedIndex = 0;
+                Ui.Pump();
+                Assert.False(voice.Checked);
             });
         }
 
@@ -188,6 +199,17 @@ namespace QuickReport.Tests
                 Assert.Equal(paused, sdk.GetCurImgSeqPos());
                 Assert.Equal("Image " + (paused + 1) + " of 10", label.Text);
                 Ui.Menu(form, "m_buttonRepeatSeq");
+
+                // Beginning during a play, and End during a backwards play, wait for the player.
+                Ui.Menu(form, "m_buttonGotoStartOfSeq");
+                Ui.Menu(form, "m_buttonPlaySeqForward");
+                Ui.Menu(form, "m_buttonGotoStartOfSeq");
+                Assert.Equal(0, sdk.GetCurImgSeqPos());
+                Assert.Equal("Image 1 of 10", label.Text);
+                Ui.Menu(form, "m_buttonPlaySeqReversed");
+                Ui.Menu(form, "m_buttonGotoEndOfSeq");
+                Assert.Equal(9, sdk.GetCurImgSeqPos());
+                Assert.Equal("Image 10 of 10", label.Text);
 
                 // Auto adjust every frame: each frame's coldest pixel is black, its warmest white.
                 Ui.Menu(form, "m_buttonGotoStartOfSeq");
