@@ -291,9 +291,9 @@ namespace VALVOBEX.QuickReport
                         break;
                     }
 
-                    // Expands nodes whose path starts with the target path. The walk stops once
+                    // Expands the folders on the way to the target path. The walk stops once
                     // the exact path is found, so if no node matches, nothing is selected.
-                    if (node.Path.StartsWith(folder, true, null)) node.Expanded = true;
+                    if (folder.StartsWith(node.Path, true, null)) node.Expanded = true;
 
                     node = m_folderView.GetNextNode();
                 }

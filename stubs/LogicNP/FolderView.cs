@@ -333,9 +333,10 @@ namespace LogicNP.FolderViewControl
             string path = SelectedNode != null ? SelectedNode.Path : null;
             foreach (FOVTreeNode root in Nodes)
             {
-                root.Collapse();
+                // Mono collapses only a node with children.
                 root.Nodes.Clear();
                 root.Nodes.Add("\0");
+                root.Collapse();
             }
             SelectNode(path, null, true);
         }

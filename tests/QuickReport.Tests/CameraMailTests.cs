@@ -42,9 +42,11 @@ namespace QuickReport.Tests
         public void TransferCopiesTheImagesWithTheirFoldersIntoTheDateFolderAndMoveEmptiesTheCamera()
         {
             string camera = Camera();
-            string destination = Ui.NewFolder();
+            // A folder under My Pictures: the tree opens the folders on the way to it.
+            string destination = Path.Combine(Ui.NewFolder(), "Site");
+            Directory.CreateDirectory(destination);
             string working = Environment.CurrentDirectory;
-            Ui.WithForm(destination, (form, files) =>
+            Ui.WithForm(Ui.NewFolder(), (form, files) =>
             {
                 Ui.Answered.Clear();
                 Ui.Answer("OK");
@@ -53,6 +55,7 @@ namespace QuickReport.Tests
 
                 ConnectCamera();
                 Environment.CurrentDirectory = camera;
+                Environment.SetEnvironmentVariable("XDG_PICTURES_DIR", Path.GetDirectoryName(destination));
                 try
                 {
                     bool stayedOpen = false;
@@ -91,6 +94,7 @@ namespace QuickReport.Tests
                 finally
                 {
                     Environment.CurrentDirectory = working;
+                    Environment.SetEnvironmentVariable("XDG_PICTURES_DIR", null);
                     Registry.CurrentUser.DeleteSubKeyTree(CameraMap);
                 }
             });
