@@ -528,6 +528,7 @@ namespace VALVOBEX.QuickReport
                     m_comboTemplates.SelectedIndex = m_currentTemplate;
                 }
             }
+            Settings.Default.LastTemplate = m_templates.ReportList()[m_currentTemplate].Description;
         }
 
         private void m_dropDownAddImages_DropDownOpening(object sender, EventArgs e)

@@ -100,6 +100,9 @@ namespace QuickReport.Tests
                 Assert.Contains("IR_0003.jpg", Page(pages, 0));
                 Assert.DoesNotContain("DC_0002.jpg", Page(pages, 0));
             });
+            // The layout last used is chosen at the next start.
+            Settings.Default.Reload();
+            Report(Folder(), (form, pages, templates) => Assert.Equal("Two IR images a page", templates.Text));
         }
     
         [Fact]
