@@ -125,7 +125,7 @@ namespace IRSDKLib
 
         public void Open(string fileName)
         {
-            SoundFinished(null);
+            Stop();
             string header = ReadHeader(fileName);
             if (header == null)
             {
