@@ -71,14 +71,13 @@ namespace VALVOBEX.QuickReport
 		{
 			LoadResourceStrings();
 
-			// The custom logo is read from disk into a new Image. The default logo comes from
-			// Logo.GetDefaultLogo instead.
+			// The custom logo is read from disk into a new Bitmap, so neither the file nor its
+			// stream stays open. The default logo comes from Logo.GetDefaultLogo instead.
 			if (Logo.UseCustomLogo())
 			{
-				Stream myStream = File.Open(Logo.GetCustomLogoPath(), FileMode.Open);
-				Image image = Image.FromStream(myStream);
-				pictureBoxLogo.Image = image;
-				myStream.Dispose();
+				using (Stream myStream = File.Open(Logo.GetCustomLogoPath(), FileMode.Open))
+				using (Image image = Image.FromStream(myStream))
+					pictureBoxLogo.Image = new Bitmap(image);
 			}
 			else
 			{

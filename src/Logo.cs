@@ -91,8 +91,8 @@ namespace VALVOBEX.QuickReport
 		{
 			try
 			{
-				// An empty preview throws here, and the catch then skips the whole reset.
-				pictureBoxPreview.Image.Dispose();
+				// An empty preview has nothing to dispose.
+				pictureBoxPreview.Image?.Dispose();
 				Image img = SaveValvobexLogoToFile();
 				pictureBoxPreview.Image = img;
 			}
@@ -124,8 +124,8 @@ namespace VALVOBEX.QuickReport
 				// can we open the image?
 				Stream stream;
 				// This first load only tests that the file decodes, and the result is released
-				// right away.
-				stream = File.Open(filename, FileMode.Open);
+				// right away. It decodes from a copy in memory, so a file that fails holds no handle.
+				stream = new MemoryStream(File.ReadAllBytes(filename));
 				Image img = Image.FromStream(stream);
 				Image imgCopy = img;
 
@@ -133,7 +133,7 @@ namespace VALVOBEX.QuickReport
 				stream.Dispose();
 				imgCopy.Dispose();
 
-				pictureBoxPreview.Image.Dispose();
+				pictureBoxPreview.Image?.Dispose();
 
 				string saveFolder = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + @"\VALVOBEX Systems\QuickReport";
 				if (Directory.Exists(saveFolder) == false)
@@ -141,12 +141,13 @@ namespace VALVOBEX.QuickReport
 
 				string saveFilename = saveFolder + @"\logo.dat";
 
-				// The copy is always named logo.dat whatever the source format. The preview is
-				// loaded from that copy.
+				// The copy is always named logo.dat whatever the source format. The preview shows
+				// a bitmap of that copy, which needs neither the stream nor the file.
 				File.Copy(filename,saveFilename,true);
 				stream = File.Open(saveFilename, FileMode.Open);
 				Image imgSaved = Image.FromStream(stream);
-				pictureBoxPreview.Image = imgSaved;
+				pictureBoxPreview.Image = new Bitmap(imgSaved);
+				imgSaved.Dispose();
 				stream.Dispose();
 				}
 				catch
@@ -170,10 +171,8 @@ namespace VALVOBEX.QuickReport
 		{
 			try
 			{
+				// The preview image is saved first and disposed once the box shows the saved one.
 				Image preImg = pictureBoxPreview.Image;
-				preImg.Dispose();
-
-				pictureBoxPreview.Image.Dispose();
 
 				string saveFolder = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + @"\VALVOBEX Systems\QuickReport";
 				if (Directory.Exists(saveFolder) == false)
@@ -187,8 +186,10 @@ namespace VALVOBEX.QuickReport
 
 				stream = File.Open(saveFilename, FileMode.Open);
 				Image imgSaved = Image.FromStream(stream);
-				pictureBoxPreview.Image = imgSaved;
+				pictureBoxPreview.Image = new Bitmap(imgSaved);
+				imgSaved.Dispose();
 				stream.Dispose();
+				preImg.Dispose();
 			}
 			catch
 			{

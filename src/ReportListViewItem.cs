@@ -39,12 +39,12 @@ namespace VALVOBEX.QuickReport
 
 		private static Bitmap irNop;
         private static Bitmap photoNop;
-		private static Size imageArea;
+		private Size imageArea;
 		/// <summary>
-		/// Static: one slot per image, IR slots first and photos after them. X selects the column
+		/// One slot per image, IR slots first and photos after them. X selects the column
 		/// (0 left, 1 right) and Y is the pixel offset from the top of the page.
 		/// </summary>
-		private static Point[] ifdOffset;
+		private Point[] ifdOffset;
 
 		// easy reference to images at this point
 		private enum ObjectType { IR, Photo, None }
@@ -256,7 +256,7 @@ namespace VALVOBEX.QuickReport
 					// actually drawn. A slot that has not been drawn yet keeps Rectangle.Empty and
 					// never matches.
 					irImagesRect[i] = new Rectangle(xPos, yPos, irImages[i].Width, irImages[i].Height);
-					graph.DrawImage(irImages[i], xPos, yPos);
+					graph.DrawImage(irImages[i], irImagesRect[i], 0, 0, irImages[i].Width, irImages[i].Height, GraphicsUnit.Pixel, imageAttr);
 				}
 				else if (irNop != null)
 				{
@@ -276,8 +276,8 @@ namespace VALVOBEX.QuickReport
 					irImagesRect[i] = new Rectangle(xPos, yPos, nopArea.Width, nopArea.Height);
 					
 					graph.DrawImage(irNop, irImagesRect[i], 
-						new Rectangle(0, 0, irNop.Width, irNop.Height), 
-						GraphicsUnit.Pixel);
+						0, 0, irNop.Width, irNop.Height, 
+						GraphicsUnit.Pixel, imageAttr);
 				}
 				
 			}
@@ -299,7 +299,7 @@ namespace VALVOBEX.QuickReport
 
 					int yPos = (paperRect.Top + ifdOffset[next].Y);
 					photoImagesRect[i] = new Rectangle(xPos, yPos, photoImages[i].Width, photoImages[i].Height);
-					graph.DrawImage(photoImages[i], xPos, yPos);
+					graph.DrawImage(photoImages[i], photoImagesRect[i], 0, 0, photoImages[i].Width, photoImages[i].Height, GraphicsUnit.Pixel, imageAttr);
 				}
 				else if (photoNop != null)
 				{
@@ -318,7 +318,7 @@ namespace VALVOBEX.QuickReport
 					int yPos = paperRect.Top + ifdOffset[next].Y;
 					photoImagesRect[i] = new Rectangle(xPos, yPos, nopArea.Width, nopArea.Height);
 					
-					graph.DrawImage(photoNop, photoImagesRect[i],  new Rectangle(0, 0, photoNop.Width, photoNop.Height), GraphicsUnit.Pixel);
+					graph.DrawImage(photoNop, photoImagesRect[i], 0, 0, photoNop.Width, photoNop.Height, GraphicsUnit.Pixel, imageAttr);
 				}
 				
 			}
@@ -331,7 +331,8 @@ namespace VALVOBEX.QuickReport
 		/// </summary>
 		public void InsertImage(string fileName, int pos)
 		{
-			// Check if it is a valid IR or photo file
+			// Check if it is a valid IR or photo file; the shared reader fits thumbnails to this item's area
+			reportImage.ImageArea = new Rectangle(0, 0, imageArea.Width, imageArea.Height);
 			if (reportImage.OpenImage(fileName))
 			{
 				if (reportImage.IsIR)
@@ -402,6 +403,7 @@ namespace VALVOBEX.QuickReport
 			{
 				string[] fileNames = (string[])drgevent.Data.GetData(DataFormats.FileDrop);
 				// we only allow one file per file drop
+				reportImage.ImageArea = new Rectangle(0, 0, imageArea.Width, imageArea.Height);
 				if ((fileNames.GetUpperBound(0) == 0) && reportImage.OpenImage(fileNames[0]))
 				{
 					if (reportImage.IsIR && objType == ObjectType.IR)
@@ -506,6 +508,8 @@ namespace VALVOBEX.QuickReport
 				{
 					Image img = Image.FromStream(s);
 					irNop = new Bitmap(img);
+					img.Dispose();
+					s.Dispose();
 				}
 			}
 			if(photoNop == null)
@@ -516,6 +520,8 @@ namespace VALVOBEX.QuickReport
 				{
 					Image img = Image.FromStream(s);
 					photoNop = new Bitmap(img);
+					img.Dispose();
+					s.Dispose();
 				}
 			}
 		}

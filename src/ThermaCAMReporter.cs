@@ -53,8 +53,7 @@ namespace VALVOBEX.QuickReport
 			}
 			catch(Exception exc)
 			{
-				// Errors from the COM manager are shown to the user, whereas the Reporter 8 path
-				// swallows them.
+				// Errors from the COM manager are shown to the user, as on the Reporter 8 path.
 				MessageBoxEx.Show(exc.Message);
 			}
 
@@ -86,10 +85,12 @@ namespace VALVOBEX.QuickReport
 
 					p.StartInfo = psi;
 					p.Start();
+					p.Dispose();
 				}
 			}
-			catch(Exception)
+			catch(Exception exc)
 			{
+				MessageBoxEx.Show(exc.Message);
 			}
 
 		}
@@ -105,19 +106,19 @@ namespace VALVOBEX.QuickReport
 
 			string filename = appFolder + "\\rapid.dat";
 
-			StreamWriter sw = new StreamWriter(filename);
-
-			// write the template path
-			sw.WriteLine(template);
-			sw.WriteLine(page.ToString());
-
-			// write the image paths
-			foreach (string file in fileNames)
+			// The writer is closed even when a write fails.
+			using (StreamWriter sw = new StreamWriter(filename))
 			{
-				sw.WriteLine(file);
-			}
+				// write the template path
+				sw.WriteLine(template);
+				sw.WriteLine(page.ToString());
 
-			sw.Close();
+				// write the image paths
+				foreach (string file in fileNames)
+				{
+					sw.WriteLine(file);
+				}
+			}
 
 			return filename;
 		}
@@ -133,6 +134,7 @@ namespace VALVOBEX.QuickReport
 				// A missing key or value throws here and yields an empty path. Example: "D:\Rep"
 				// becomes "D:\Rep\Wizard\RapidReportCreator.exe".
 				path = key.GetValue("InstallDir") as string;
+				key.Close();
 
 				if (path.EndsWith(Path.DirectorySeparatorChar.ToString()) == false)
 					path += Path.DirectorySeparatorChar;
@@ -158,6 +160,7 @@ namespace VALVOBEX.QuickReport
 				// HKCU\SOFTWARE\VALVOBEX Systems\ThermaCAM Reporter 8
 				RegistryKey key = Registry.CurrentUser.OpenSubKey("SOFTWARE\\VALVOBEX Systems\\ThermaCAM Reporter 8");
 				string path = key.GetValue("TemplateDir") as string;
+				key.Close();
 				
 				if (Directory.Exists(path) == true)
 				{

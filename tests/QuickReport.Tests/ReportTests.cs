@@ -204,6 +204,34 @@ namespace QuickReport.Tests
             });
             Assert.Equal(before, File.ReadAllBytes(logo));
             File.Delete(logo);
+            // The default logo also goes into a preview that shows none.
+            Ui.Run(() =>
+            {
+                PictureBox empty = new PictureBox();
+                Logo.UseValvobexLogo(empty);
+                Assert.NotNull(empty.Image);
+            });
+            Assert.True(File.Exists(logo));
+            File.Delete(logo);
+        }
+
+        [Fact]
+        public void APageKeepsItsLayoutAfterAPageOfAnotherLayoutIsMade()
+        {
+            string image = Path.Combine(Folder(), "IR_0001.jpg");
+            Ui.Run(() =>
+            {
+                ReportListViewItem eight = new ReportListViewItem(4, 4);
+                new ReportListViewItem(1, 1);
+                // 32x24 fitted into the 70x40 slot of a page of eight, not the 100x70 of a page of two.
+                eight.InsertImage(image, 0);
+                Assert.Equal(new Size(53, 40), Ui.Field<Bitmap[]>(eight, "irImages")[0].Size);
+                using (Bitmap paper = new Bitmap(200, 300))
+                using (Graphics graphics = Graphics.FromImage(paper))
+                {
+                    eight.DrawItem(new DrawListViewItemEventArgs(graphics, eight, new Rectangle(0, 0, 200, 300), 0, 0), SystemFonts.DefaultFont);
+                }
+            });
         }
     }
 }
