@@ -292,6 +292,10 @@ namespace VALVOBEX.QuickReport
 				return;
 
 			string displayText;
+			// A row with fewer cells gets empty ones up to the edited cell, which the editor
+			// opened empty.
+			while (editItem.SubItems.Count <= editSubItem)
+				editItem.SubItems.Add(string.Empty);
 			if (AcceptChanges)
 			{
 				// the user has changed the value, so notify users of the change by raising an event
@@ -320,7 +324,7 @@ namespace VALVOBEX.QuickReport
 		private struct NMHDR
 		{
 			public IntPtr hwndFrom;
-			public int idFrom;
+			public IntPtr idFrom;
 			public int code;
 		}
 		#endregion

@@ -838,7 +838,9 @@ namespace VALVOBEX.QuickReport
 									// previous one is flushed into its slot.
 									if ( tmpstr.Length > 0 )
 									{
-										if ( isRepeated )
+										// isRepeat, unlike isRepeated, stays set for the whole
+										// repeated group.
+										if ( isRepeat )
 										{
 											int index = tagTitle.IndexOf( tmpTitle );
 											tagValues[ index ] = tmpstr;

@@ -227,7 +227,11 @@ namespace VALVOBEX.QuickReport
 		/// <param name="e">event data</param>
 		private void m_Pause_Click(object sender, EventArgs e)
 		{
+			// The playback buttons are enabled once the worker has stopped, so a click on them
+			// can start it again.
 			m_BackgroundWorker.CancelAsync();
+			while (m_BackgroundWorker.IsBusy)
+				Application.DoEvents();
 			
 			// Enable playback buttons
 			m_buttonPlayRev.Enabled = true;
@@ -490,8 +494,12 @@ namespace VALVOBEX.QuickReport
 				m_buttonAutoAdjust.Enabled = true;
 			}
 
-			m_buttonPlayRev.Enabled = true;
-			m_buttonPlayFwd.Enabled = true;
+			// A repeat that started the worker again keeps the buttons its start disabled.
+			if (!m_BackgroundWorker.IsBusy)
+			{
+				m_buttonPlayRev.Enabled = true;
+				m_buttonPlayFwd.Enabled = true;
+			}
 		}
 
 		/// <summary>

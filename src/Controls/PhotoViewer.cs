@@ -24,6 +24,12 @@ namespace VALVOBEX.QuickReport.Controls
 			{
 				components.Dispose();
 			}
+			// The temporary copy of the photo shown goes with the control.
+			if (disposing && m_tempFilename != null)
+			{
+				CloseImage();
+				System.IO.File.Delete(m_tempFilename);
+			}
 			base.Dispose(disposing);
 		}
 
@@ -85,6 +91,7 @@ namespace VALVOBEX.QuickReport.Controls
 						// Re-reads the tags so the extractor's cached values include the new
 						// description.
 						m_exifData.ExtractExifData(this.Image);
+						m_imageDescription = value;
 						// If we get to this point, the description has been successfully written to the photo
 						m_dirty = true;
 					}
@@ -110,17 +117,20 @@ namespace VALVOBEX.QuickReport.Controls
 		{
 			bool retVal = false;
 			// The copy is made before the old image is disposed. If the copy throws, the exception
-			// reaches the caller and the current image stays open.
+			// reaches the caller and the current image stays open. The copy of the old image is
+			// deleted once its image is disposed.
+			string oldTempFilename = m_tempFilename;
 			m_tempFilename = System.IO.Path.GetTempFileName();
 			m_fileName = fileName;
 			System.IO.File.Copy(m_fileName, m_tempFilename, true);
 			if (this.Image != null)
 			{
 				this.Image.Dispose();
-				// Clears the name that was just set, so after replacing an image m_fileName is
-				// empty.
-				m_fileName = string.Empty;
+				// The control lets go of the disposed image, in case the new one can't be read.
+				this.Image = null;
 			}
+			if (oldTempFilename != null)
+				System.IO.File.Delete(oldTempFilename);
 
 			try
 			{
@@ -189,7 +199,8 @@ namespace VALVOBEX.QuickReport.Controls
 				exifData.ExtractExifData(this.Image);
 
 				string date = exifData.GetExifData(ThermaDrawing.ExifExtractor.PropertyTags.PropertyTagExifDTOrig);
-				if (date.Length > 0)
+				// A camera whose clock was never set writes a date of zeros, which counts as none.
+				if (date.Trim('0', ':', ' ').Length > 0)
 				{
 					// The date comes from the original-capture tag, but the time below comes from
 					// the general DateTime tag. The two can refer to different moments.
@@ -204,7 +215,7 @@ namespace VALVOBEX.QuickReport.Controls
 				}
 
 				date = exifData.GetExifData (ThermaDrawing.ExifExtractor.PropertyTags.PropertyTagDateTime);
-				if( date.Length > 0 )
+				if( date.Trim('0', ':', ' ').Length > 0 )
 				{
 					DateTime time = ExifDateToDateTime(date);
 					m_createTime = time.ToShortTimeString();

@@ -26,6 +26,8 @@ namespace VALVOBEX.QuickReport.Controls
 			{
 				if( components != null )
 					components.Dispose();
+				// Disposes the comment objects still held.
+				ClearPanel();
 			}
 			base.Dispose( disposing );
 		}
@@ -313,7 +315,9 @@ namespace VALVOBEX.QuickReport.Controls
 		private void inlineListView_AfterLabelEdit(object sender, LabelEditEventArgs e)
 		{
 			// A true result cancels the label edit, but Modified is still set and the change event
-			// still fires.
+			// still fires. An edit that ends without a new label changes nothing.
+			if (e.Label == null)
+				return;
 			e.CancelEdit = AfterLabelEdit(e);
 			m_modified = true;
             m_buttonApply.Enabled = true;
@@ -399,12 +403,15 @@ namespace VALVOBEX.QuickReport.Controls
 		}
 
 		/// <summary>
-		/// Unlike InitializePanel, this does not dispose the comment objects and does not reset
-		/// Modified.
+		/// Disposes the comment objects, as InitializePanel does, but does not reset Modified.
 		/// </summary>
 		public void ClearPanel()
 		{
 			inlineListView.Items.Clear();
+			foreach( TextComment textComment in m_textComments )
+			{
+				textComment.Dispose();
+			}
             m_textComments.Clear();
 		}
 
@@ -571,15 +578,8 @@ namespace VALVOBEX.QuickReport.Controls
 				fm.Text = StringResources.GetResourceString("TAB_TEXT_COMMENTS");
 				if(fm.ShowDialog() == DialogResult.OK)
 				{
-					// NewItemAdd already sets Modified and raises TextCommentChanged, so the lines
-					// after it raise the event a second time for one add.
+					// NewItemAdd sets Modified and raises TextCommentChanged.
 					NewItemAdd(fm.GetLabel(),fm.GetValue());
-					m_modified = true;
-                    m_buttonApply.Enabled = true;
-					if( TextCommentChanged != null )
-					{
-						TextCommentChanged(this);
-					}
 				}
 			}
 			catch {}

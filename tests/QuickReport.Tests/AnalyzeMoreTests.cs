@@ -188,11 +188,19 @@ namespace QuickReport.Tests
                 Ui.Pump();
                 Assert.Equal(0, sdk.GetCurImgSeqPos());
                 Assert.Equal("Image 1 of 10", label.Text);
+                // Backwards right after a Pause starts once the player has stopped, and plays to the first.
+                Ui.Field<ToolStripItem>(form, "m_buttonPlaySeqForward").PerformClick();
+                Ui.Field<ToolStripItem>(form, "m_buttonPauseSeq").PerformClick();
+                Ui.Field<ToolStripItem>(form, "m_buttonPlaySeqReversed").PerformClick();
+                Ui.Pump(1500);
+                Assert.Equal(0, sdk.GetCurImgSeqPos());
 
                 // Repeat plays again from the start until Pause.
                 Ui.Menu(form, "m_buttonRepeatSeq");
                 Ui.Menu(form, "m_buttonPlaySeqForward");
                 Ui.Pump(1300);
+                // Playing again, backwards can't be started on top of it.
+                Assert.False(Ui.Field<ToolStripItem>(form, "m_buttonPlaySeqReversed").Enabled);
                 Ui.Menu(form, "m_buttonPauseSeq");
                 paused = sdk.GetCurImgSeqPos();
                 Ui.Pump(500);

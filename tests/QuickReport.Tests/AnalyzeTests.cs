@@ -62,6 +62,9 @@ namespace QuickReport.Tests
             string folder = Ui.NewFolder();
             File.WriteAllText(Path.Combine(folder, "bad.jpg"), "not a picture");
             Images.Photo(folder, "DC_0001.jpg");
+            // A camera whose clock was never set: the dates are zeros.
+            string unset = Images.Photo(folder, "DC_0002.jpg");
+            File.WriteAllBytes(unset, System.Text.Encoding.GetEncoding(28591).GetBytes(System.Text.Encoding.GetEncoding(28591).GetString(File.ReadAllBytes(unset)).Replace("2026:11:05 09:15:00", "0000:00:00 00:00:00")));
             Ui.WithForm(folder, (form, files) =>
             {
                 Ui.Answer("OK");
@@ -76,7 +79,22 @@ namespace QuickReport.Tests
                 Assert.True(Ui.Field<PhotoViewer>(form, "m_photoViewer").Visible);
                 Assert.Equal("PhotoCam 7", Ui.Field<TextBox>(form, "m_labelInfoCameraTypeValue").Text);
                 Assert.Equal("Front door", Ui.Field<TextBox>(Ui.Field<ImageDescriptionPanel>(form, "m_imageDescriptionPanel"), "textBoxImagedescription").Text);
-                Assert.Equal(new DateTime(2026, 11, 5).ToShortDateString(), Ui.Field<PhotoViewer>(form, "m_photoViewer").CreateDate);
+                PhotoViewer viewer = Ui.Field<PhotoViewer>(form, "m_photoViewer");
+                Assert.Equal(new DateTime(2026, 11, 5).ToShortDateString(), viewer.CreateDate);
+                viewer.ImageDescription = "Back door";
+                Assert.Equal("Back door", viewer.ImageDescription);
+
+                string firstCopy = Ui.Field<string>(viewer, "m_tempFilename");
+                Ui.Menu(form, "m_buttonNext");
+                Assert.True(viewer.Visible);
+                Assert.Equal(File.GetCreationTime(unset).ToShortDateString(), viewer.CreateDate);
+                Assert.False(File.Exists(firstCopy));
+
+                // A file that can't be read leaves no disposed photo in the viewer.
+                Ui.Answer("OK");
+                Ui.Menu(form, "m_buttonFirst");
+                Assert.False(viewer.Visible);
+                Assert.Null(viewer.Image);
             });
         }
 
@@ -186,6 +204,14 @@ namespace QuickReport.Tests
                 }
                 Assert.Contains("Black body", materials);
                 Assert.Contains("Building materials|", materials);
+
+                // A group named again takes the entries that follow, and the group after it keeps its own.
+                string table = Path.Combine(folder, "repeated.etf");
+                File.WriteAllText(table, "<Metals>\nZinc=0.25\n<Woods>\nOak=0.9\n<Metals>\nTin=0.07\n<Stones>\nSlate=0.85\n");
+                ObjectParametersPanel presets = new ObjectParametersPanel();
+                Assert.True(presets.LoadContent(table));
+                Assert.Equal(new object[] { "Metals", "Woods", "Stones" }, Ui.Field<System.Collections.ArrayList>(presets, "tagTitle").ToArray());
+                Assert.Equal(new object[] { "Zinc=0.25\rTin=0.07\r", "Oak=0.9\r", "Slate=0.85\r" }, Ui.Field<System.Collections.ArrayList>(presets, "tagValues").ToArray());
             });
         }
     
@@ -244,6 +270,14 @@ namespace QuickReport.Tests
                 Ui.Field<ToolStripButton>(panel, "toolStripButtonDeleteTxtCmt").PerformClick();
                 Ui.Click(panel, "Apply");
                 Assert.Equal(1, saved.Count);
+
+                // A row with a label only takes the value typed into its empty cell.
+                InlineListView list = (InlineListView)comments;
+                ListViewItem door = list.Items.Add("Door");
+                list.StartEditing(door, 1);
+                Ui.Field<TextBox>(list, "editingControl").Text = "Oak";
+                list.EndEditing(true);
+                Assert.Equal("Oak", door.SubItems[1].Text);
 
                 Ui.Answer("Discard");
             });
