@@ -102,8 +102,8 @@ namespace VALVOBEX.QuickReport
 
             DirectoryInfo dir = new DirectoryInfo(drive);
 
-            // Any exception during the walk, such as from an unreadable folder, returns false even
-            // if jpg files were already seen.
+            // Any exception during the walk, such as from an unreadable folder, ends it; the jpg
+            // files seen until then still count.
             try
             {
                 if (dir == null)
@@ -139,7 +139,7 @@ namespace VALVOBEX.QuickReport
             }
             catch 
             {
-                     
+                bFoundFiles = files.Count > 0;
             }                       
             return bFoundFiles;
         }
@@ -224,10 +224,14 @@ namespace VALVOBEX.QuickReport
                             m_cameraName = keyRNum.GetValue("Name", "IR Camera") as string;
                             m_cameraIP = keyRNum.GetValue("CAMIP", "") as string;
                             m_cameraDrive = driveLetter + @":\";
+                            keyRNum.Close();
+                            regkey.Close();
                             return true;
                         }
                     }
+                    keyRNum.Close();
                 }
+                regkey.Close();
             }
             catch
             {

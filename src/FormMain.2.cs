@@ -197,8 +197,8 @@ namespace VALVOBEX.QuickReport
                 Properties.Settings.Default.Landscape = m_printDoc.DefaultPageSettings.Landscape;
                 Properties.Settings.Default.PaperSize = m_printDoc.DefaultPageSettings.PaperSize;
                 Properties.Settings.Default.Save();
-            } catch {
-               
+            } catch (Exception ex) {
+                MessageBoxEx.Show(ex.Message, StringResources.GetAppName(), MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 
@@ -223,10 +223,10 @@ namespace VALVOBEX.QuickReport
                     m_printDoc.PrintController = new StandardPrintController();
                     printPrev.ShowDialog();
                     m_printDoc.PrintController = new PrintControllerWithStatusDialog(new StandardPrintController());
-                    // Only unsubscribed when ShowDialog returns normally; each successful preview
-                    // adds and then removes exactly one handler.
+                    // Each preview adds and then removes exactly one handler, also when it fails.
                     Application.ThreadException -= new ThreadExceptionEventHandler(Application_ThreadException);
                 } catch {
+                    Application.ThreadException -= new ThreadExceptionEventHandler(Application_ThreadException);
                     string messageString = StringResources.GetResourceString("STRING_PREVIEW_ERROR");
                     MessageBoxEx.Show(messageString, StringResources.GetAppName(), MessageBoxButtons.OK);
                 }
@@ -441,8 +441,8 @@ namespace VALVOBEX.QuickReport
                         m_measurementPanel.Refresh();
                     }
 
-                    // Image description only for jpg images
-                    if (Path.GetExtension(imagePath) == ".jpg") {
+                    // Image description only for jpg images, whatever the case of their extension
+                    if (Path.GetExtension(imagePath).ToLower() == ".jpg" || Path.GetExtension(imagePath).ToLower() == ".jpeg") {
                         m_imageDescriptionPanel.Visible = true;
                         m_imageDescriptionPanel.Refresh();
                     } else {
@@ -474,7 +474,7 @@ namespace VALVOBEX.QuickReport
                     // Cleared first so a non-jpg IR image does not show the previous image's
                     // description.
                     m_imageDescriptionPanel.ClearDescription();
-                    if (Path.GetExtension(imagePath) == ".jpg") {
+                    if (Path.GetExtension(imagePath).ToLower() == ".jpg" || Path.GetExtension(imagePath).ToLower() == ".jpeg") {
                         m_imageDescriptionPanel.InitializePanelFromIR((IRSDKLib.ITextComment)m_IRViewer.IRSDK);
                     }
 
@@ -512,7 +512,7 @@ namespace VALVOBEX.QuickReport
                     m_measurementPanel.Visible = false;
 
                     // ImageDescriptionPanel only for jpg images
-                    if (Path.GetExtension(imagePath) == ".jpg" || Path.GetExtension(imagePath) == ".jpeg") {
+                    if (Path.GetExtension(imagePath).ToLower() == ".jpg" || Path.GetExtension(imagePath).ToLower() == ".jpeg") {
                         m_imageDescriptionPanel.Visible = true;
                         m_imageDescriptionPanel.Refresh();
                         m_imageDescriptionPanel.InitializePanelFromPhoto(m_photoViewer.ImageDescription);
@@ -815,11 +815,13 @@ namespace VALVOBEX.QuickReport
                             selected.Selected = true;
                     }
                 }
-            } catch {
+            } catch (System.Exception ex) {
+                // The changes stay marked, so the caller doesn't go on as if they were saved.
+                string txt = StringResources.GetResourceString("STRING_CANNOT_SAVE_IMAGE");
+                MessageBoxEx.Show(txt + " " + ex.Message, StringResources.GetAppName(), MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return false;
             }
 
-            // Returns true even if an exception was swallowed above; only the read-only and
-            // object-parameter checks return false.
             return true;
         }
 

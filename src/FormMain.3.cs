@@ -249,11 +249,12 @@ namespace VALVOBEX.QuickReport
 
 
                     // Saves the folder the dialog reported, so the next transfer starts there. Any
-                    // error in the transfer block is swallowed, so the user gets no error message.
+                    // error in the transfer block is shown to the user.
                     Settings.Default.ImageFolder = f.textBoxDestinationFolderDup;
                 }
-                catch (System.Exception)
+                catch (System.Exception ex)
                 {
+                    MessageBoxEx.Show(ex.Message, StringResources.GetAppName(), MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
 
             }

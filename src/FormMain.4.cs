@@ -367,9 +367,8 @@ namespace VALVOBEX.QuickReport
 			{
 				BinaryFormatter binFormat = new BinaryFormatter();
 				binFormat.Binder = new PIDLBinder();
-				Stream fStream = File.OpenRead(file);
-				pidl = (PIDL)binFormat.Deserialize(fStream);
-				fStream.Close();
+				using (Stream fStream = File.OpenRead(file))
+					pidl = (PIDL)binFormat.Deserialize(fStream);
 			}
 			catch
 			{
@@ -786,13 +785,13 @@ namespace VALVOBEX.QuickReport
 			{
 				PauseVoiceComment();
 				m_buttonVoice.Checked = false;
-				m_buttonVoice.ToolTipText = StringResources.GetResourceString("BUTTON_PAUSE_VOICE_TOOLTIP");
+				m_buttonVoice.ToolTipText = StringResources.GetResourceString("BUTTON_RESUME_VOICE_TOOLTIP");
 			}
 			else if(m_isVoicePaused)
 			{
 				ResumeVoiceComment();
 				m_buttonVoice.Checked = true;
-				m_buttonVoice.ToolTipText = StringResources.GetResourceString("BUTTON_RESUME_VOICE_TOOLTIP");
+				m_buttonVoice.ToolTipText = StringResources.GetResourceString("BUTTON_PAUSE_VOICE_TOOLTIP");
 			}	
 			else
 			{

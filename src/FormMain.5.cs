@@ -178,8 +178,9 @@ namespace VALVOBEX.QuickReport {
                 SHFileOp.DestFiles = destinationFiles;
                 SHFileOp.DoOperation();
 
-            } catch {
-                // Error.
+            } catch (Exception ex) {
+                // Error: the user is told, as the file operation tells of its own.
+                ValvobexBSWObjects.MessageBoxEx.Show(ex.Message, StringResources.GetAppName(), MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
 
             // Finished...
@@ -314,6 +315,8 @@ namespace VALVOBEX.QuickReport {
                 if (stream != null) {
                     Image img = Image.FromStream(stream);
                     Bitmap bmp = new Bitmap(img);
+                    img.Dispose();
+                    stream.Dispose();
 
                     // Returns -1 when the resource is missing or loading fails; that value is then
                     // used as the icon index for camera nodes.

@@ -360,10 +360,10 @@ namespace VALVOBEX.QuickReport
 			set
 			{
 				m_IRChanged = value;
-				// IRChanged and PhotoChanged write the same Save button and menu item, so
-				// whichever setter ran last decides whether saving is enabled.
-				m_buttonSaveImage.Enabled = m_IRChanged;
-				menuFileSaveTab2.Enabled = m_IRChanged;
+				// IRChanged and PhotoChanged write the same Save button and menu item, which stay
+				// enabled while either image has changes.
+				m_buttonSaveImage.Enabled = m_IRChanged || m_PhotoChanged;
+				menuFileSaveTab2.Enabled = m_IRChanged || m_PhotoChanged;
 			}
 
 		}
@@ -375,8 +375,8 @@ namespace VALVOBEX.QuickReport
 			set
 			{
 				m_PhotoChanged = value;
-				m_buttonSaveImage.Enabled = m_PhotoChanged;
-				menuFileSaveTab2.Enabled = m_PhotoChanged;
+				m_buttonSaveImage.Enabled = m_IRChanged || m_PhotoChanged;
+				menuFileSaveTab2.Enabled = m_IRChanged || m_PhotoChanged;
 			}
 		}
 

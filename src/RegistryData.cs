@@ -62,8 +62,8 @@ namespace VALVOBEX.QuickReport
                 // A missing key leaves key null, and a non-numeric value makes int.Parse throw.
                 // Both end in the catch with culture still 0, which selects 1033 below.
                 cultureString = (string)key.GetValue("InstallLanguage");
-                culture = int.Parse(cultureString);
                 key.Close();
+                culture = int.Parse(cultureString);
             }
             catch { }
 

@@ -29,7 +29,8 @@ namespace VALVOBEX.QuickReport
 		public IntPtr OwnerWindow { set { m_ownerWindow = value; } }
 
 		/// <summary>
-		/// False when a file could not be copied or moved; a file onto itself is left as it is.
+		/// False when a file could not be copied or moved, which the user is told as the shell
+		/// tells; a file onto itself is left as it is.
 		/// </summary>
 		public bool DoOperation()
 		{
@@ -58,8 +59,9 @@ namespace VALVOBEX.QuickReport
 					}
 				}
 			}
-			catch (Exception)
+			catch (Exception e)
 			{
+				ValvobexBSWObjects.MessageBoxEx.Show(e.Message);
 				return false;
 			}
 			return true;

@@ -429,9 +429,8 @@ namespace VALVOBEX.QuickReport
 						sw.Close();
 						fs.Close();
 						CultureInfo newCulture = new CultureInfo(Properties.Settings.Default.Culture);
-						// The test uses exact LCIDs, so other regional variants of these
-						// languages, such as zh-TW (1028), get Arial.
-						if (newCulture.LCID == 1041 || newCulture.LCID == 1042 || newCulture.LCID == 4 || newCulture.LCID == 31748)
+						// Every Chinese culture, neutral or regional such as zh-TW (1028), counts.
+						if (newCulture.LCID == 1041 || newCulture.LCID == 1042 || newCulture.TwoLetterISOLanguageName == "zh")
 						{
 							// Japanese, Korean, Simplified Chinese, and Traditional Chinese
 							Properties.Settings.Default.PrintFont = "Arial Unicode MS";
@@ -460,7 +459,7 @@ namespace VALVOBEX.QuickReport
 					sw.Close();
 					fs.Close();
 					CultureInfo newCulture = new CultureInfo(Properties.Settings.Default.Culture);
-					if (newCulture.LCID == 1041 || newCulture.LCID == 1042 || newCulture.LCID == 4 || newCulture.LCID == 31748)
+					if (newCulture.LCID == 1041 || newCulture.LCID == 1042 || newCulture.TwoLetterISOLanguageName == "zh")
 					{
 						// Japanese, Korean, Simplified Chinese, and Traditional Chinese
 						Properties.Settings.Default.PrintFont = "Arial Unicode MS";

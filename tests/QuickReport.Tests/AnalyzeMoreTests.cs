@@ -41,9 +41,9 @@ namespace QuickReport.Tests
                 Assert.True(voice.Checked);
                 voice.PerformClick();
                 Assert.False(voice.Checked);
-                Assert.Equal("Pause the voice comment", voice.ToolTipText);
-                voice.PerformClick();
                 Assert.Equal("Resume the voice comment", voice.ToolTipText);
+                voice.PerformClick();
+                Assert.Equal("Pause the voice comment", voice.ToolTipText);
                 Ui.Pump(1500);
                 Assert.False(voice.Checked);
                 Assert.Equal("Play the voice comment", voice.ToolTipText);

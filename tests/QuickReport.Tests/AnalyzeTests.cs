@@ -136,6 +136,18 @@ namespace QuickReport.Tests
                 IRSDKClass saved = new IRSDKClass();
                 saved.Open(Path.Combine(folder, "IR_0002.jpg"));
                 Assert.Equal(24, saved.Width);
+
+                // An image that can't be written stays, with its changes, and the user is told.
+                Ui.Menu(form, "m_buttonRotateLeft");
+                File.Delete(Path.Combine(folder, "IR_0001.jpg"));
+                Directory.CreateDirectory(Path.Combine(folder, "IR_0001.jpg"));
+                Ui.Pump();
+                Ui.Answer("Save", "OK");
+                Ui.Menu(form, "m_buttonNext");
+                Assert.Equal("IR_0001.jpg", name.Text);
+                Assert.Contains("The image could not be saved.", Ui.Answered[Ui.Answered.Count - 1]);
+                Assert.True(Ui.Field<ToolStripItem>(form, "m_buttonSaveImage").Enabled);
+                Ui.Answer("Discard");
             });
         }
 

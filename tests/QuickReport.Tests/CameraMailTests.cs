@@ -90,6 +90,19 @@ namespace QuickReport.Tests
                         Assert.False(Directory.Exists(Path.Combine(target, ".trash")));
                         Assert.Equal(target, Ui.Field<FolderView>(form, "m_folderView").SelectedNode.Path);
                     }
+
+                    // A file that can't be written is reported: it goes to a full device.
+                    Images.IR(Path.Combine(camera, "Z:/DCIM/100"), "IR_0104.jpg", 60, 200, "range=0;100");
+                    Ui.Sh(Path.Combine(destination, "DCIM/100"), "ln -s /dev/full IR_0104.jpg");
+                    int answered = Ui.Answered.Count;
+                    Ui.Answer((Action<Form>)(dialog =>
+                    {
+                        Ui.Field<TextBox>(dialog, "textBoxDestinationFolder").Text = destination;
+                        Ui.Field<CheckBox>(dialog, "checkBoxCreateSubFolder").Checked = false;
+                        Ui.Click(dialog, "OK");
+                    }), "OK");
+                    Ui.Menu(form, "m_buttonTransferImages");
+                    Assert.Contains("No space left on device", string.Join("\n", Ui.Answered.GetRange(answered, Ui.Answered.Count - answered)));
                 }
                 finally
                 {

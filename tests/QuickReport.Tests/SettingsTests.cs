@@ -84,6 +84,21 @@ namespace QuickReport.Tests
                 Assert.Equal("en-US", Settings.Default.Culture);
                 Assert.Equal("Organize", Ui.Field<TabControl>(form, "tabControlMain").TabPages[0].Text);
             });
+            // The first language set up picks the print font: one with Chinese glyphs for a Chinese culture of a region too.
+            string marker = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), "VALVOBEX Systems", "VALVOBEX QuickReport", "Setting.QR");
+            string culture = Settings.Default.Culture, font = Settings.Default.PrintFont;
+            try
+            {
+                File.Delete(marker);
+                Settings.Default.Culture = "zh-TW";
+                StringResources.SetInstallLanguage();
+                Assert.Equal("Arial Unicode MS", Settings.Default.PrintFont);
+            }
+            finally
+            {
+                Settings.Default.Culture = culture;
+                Settings.Default.PrintFont = font;
+            }
         }
 
         [Fact]
