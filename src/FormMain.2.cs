@@ -393,6 +393,8 @@ namespace VALVOBEX.QuickReport
 
             try {
                 string imagePath = m_fileView.GetListItem(m_currentSingleImage).Path;
+                // Image descriptions are for jpg images, whatever the case of their extension.
+                string extension = Path.GetExtension(imagePath).ToLower();
 
                 // Immaterial what kind of image it is
                 m_measurementPanel.ClearPanel();
@@ -441,8 +443,8 @@ namespace VALVOBEX.QuickReport
                         m_measurementPanel.Refresh();
                     }
 
-                    // Image description only for jpg images, whatever the case of their extension
-                    if (Path.GetExtension(imagePath).ToLower() == ".jpg" || Path.GetExtension(imagePath).ToLower() == ".jpeg") {
+                    // Image description only for jpg images
+                    if (extension == ".jpg" || extension == ".jpeg") {
                         m_imageDescriptionPanel.Visible = true;
                         m_imageDescriptionPanel.Refresh();
                     } else {
@@ -474,7 +476,7 @@ namespace VALVOBEX.QuickReport
                     // Cleared first so a non-jpg IR image does not show the previous image's
                     // description.
                     m_imageDescriptionPanel.ClearDescription();
-                    if (Path.GetExtension(imagePath).ToLower() == ".jpg" || Path.GetExtension(imagePath).ToLower() == ".jpeg") {
+                    if (extension == ".jpg" || extension == ".jpeg") {
                         m_imageDescriptionPanel.InitializePanelFromIR((IRSDKLib.ITextComment)m_IRViewer.IRSDK);
                     }
 
@@ -512,7 +514,7 @@ namespace VALVOBEX.QuickReport
                     m_measurementPanel.Visible = false;
 
                     // ImageDescriptionPanel only for jpg images
-                    if (Path.GetExtension(imagePath).ToLower() == ".jpg" || Path.GetExtension(imagePath).ToLower() == ".jpeg") {
+                    if (extension == ".jpg" || extension == ".jpeg") {
                         m_imageDescriptionPanel.Visible = true;
                         m_imageDescriptionPanel.Refresh();
                         m_imageDescriptionPanel.InitializePanelFromPhoto(m_photoViewer.ImageDescription);

@@ -402,8 +402,8 @@ namespace VALVOBEX.QuickReport
 			if(drgevent.Data.GetDataPresent(DataFormats.FileDrop, false))
 			{
 				string[] fileNames = (string[])drgevent.Data.GetData(DataFormats.FileDrop);
-				// we only allow one file per file drop
 				reportImage.ImageArea = new Rectangle(0, 0, imageArea.Width, imageArea.Height);
+				// we only allow one file per file drop
 				if ((fileNames.GetUpperBound(0) == 0) && reportImage.OpenImage(fileNames[0]))
 				{
 					if (reportImage.IsIR && objType == ObjectType.IR)

@@ -202,12 +202,8 @@ namespace VALVOBEX.QuickReport
 			// SetImageInterface, so the playback buttons below are still re-enabled.
 			try
 			{
-				// CancelAsync only requests cancellation. The worker stops at its next
-				// CancellationPending check, and RunWorkerCompleted then clears the checked play
-				// buttons. The first image is shown once the worker and its reported progress are done.
-				m_BackgroundWorker.CancelAsync();
-				while (m_BackgroundWorker.IsBusy)
-					Application.DoEvents();
+				// The first image is shown once the worker and its reported progress are done.
+				StopPlayer();
 				m_imageInterface.MoveFirst();
 				m_seqNavigator.Value = m_imageInterface.GetCurImgSeqPos();
                 int currentImage = m_seqNavigator.Value + 1;
@@ -221,6 +217,18 @@ namespace VALVOBEX.QuickReport
 		}
 
 		/// <summary>
+		/// Stops the player and waits for it. CancelAsync only requests cancellation: the worker
+		/// stops at its next CancellationPending check, and RunWorkerCompleted then clears the
+		/// checked play buttons.
+		/// </summary>
+		private void StopPlayer()
+		{
+			m_BackgroundWorker.CancelAsync();
+			while (m_BackgroundWorker.IsBusy)
+				Application.DoEvents();
+		}
+
+		/// <summary>
 		/// Processes click event for the pause button. It stops playback of the image sequence.
 		/// </summary>
 		/// <param name="sender">sender</param>
@@ -229,9 +237,7 @@ namespace VALVOBEX.QuickReport
 		{
 			// The playback buttons are enabled once the worker has stopped, so a click on them
 			// can start it again.
-			m_BackgroundWorker.CancelAsync();
-			while (m_BackgroundWorker.IsBusy)
-				Application.DoEvents();
+			StopPlayer();
 			
 			// Enable playback buttons
 			m_buttonPlayRev.Enabled = true;
@@ -312,9 +318,7 @@ namespace VALVOBEX.QuickReport
 		/// <param name="e">event data</param>
 		private void m_End_Click(object sender, EventArgs e)
 		{						
-			m_BackgroundWorker.CancelAsync();
-			while (m_BackgroundWorker.IsBusy)
-				Application.DoEvents();
+			StopPlayer();
 			m_imageInterface.MoveLast();
 			m_seqNavigator.Value = m_imageInterface.GetCurImgSeqPos();			
 			int currentImage = m_seqNavigator.Value + 1;
@@ -328,9 +332,7 @@ namespace VALVOBEX.QuickReport
 		/// <param name="e">event data</param>
 		private void m_Beginning_Click(object sender, EventArgs e)
 		{			
-			m_BackgroundWorker.CancelAsync();
-			while (m_BackgroundWorker.IsBusy)
-				Application.DoEvents();
+			StopPlayer();
 			m_imageInterface.MoveFirst();
 			m_seqNavigator.Value = m_imageInterface.GetCurImgSeqPos();
 			int currentImage = m_seqNavigator.Value + 1;
