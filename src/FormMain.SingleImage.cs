@@ -20,7 +20,7 @@ namespace VALVOBEX.QuickReport
 {
     public partial class FormMain : Form
     {
-        #region GUI3
+        #region Settings menu
 
         private void menuToolsOptions_Click(object sender, EventArgs e) {
             FormOptions formOptions = new FormOptions();
