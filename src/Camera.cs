@@ -151,10 +151,10 @@ namespace VALVOBEX.QuickReport
         {
             // LParam points to a DEV_BROADCAST_HDR; the DWORD at offset 4 is dbch_devicetype, and
             // 2 is DBT_DEVTYP_VOLUME. m must be a WM_DEVICECHANGE message with a non-null LParam.
-            int msg = System.Runtime.InteropServices.Marshal.ReadInt32(m.LParam, 4);
+            int deviceType = System.Runtime.InteropServices.Marshal.ReadInt32(m.LParam, 4);
 
             // Discover camera volume
-            if (msg == 2)
+            if (deviceType == 2)
             {
             // The arriving volume's unit mask is not read; all removable drives are scanned again.
             // The event is raised only if it has a subscriber.

@@ -103,25 +103,25 @@ namespace VALVOBEX.QuickReport
 					}
 					break;
 				case "alarmsettings":
-					FormAlarmSettings formInsulationSettings = new FormAlarmSettings();
+					FormAlarmSettings formAlarmSettings = new FormAlarmSettings();
 					IObjectParameter iop = (IObjectParameter)m_IRViewer.IRSDK;
-					formInsulationSettings.MinTemp = iop.MinAtmosphericTemperature;
-					formInsulationSettings.MaxTemp = iop.MaxAtmosphericTemperature;
-					formInsulationSettings.AlarmInterface = (IAlarm)m_IRViewer.IRSDK;
-					formInsulationSettings.RefreshControls += new FormAlarmSettings.RefreshControlsEventHandler(formInsulationSettings_RefreshControls);
-					if(formInsulationSettings.ShowDialog() == DialogResult.OK)			
+					formAlarmSettings.MinTemp = iop.MinAtmosphericTemperature;
+					formAlarmSettings.MaxTemp = iop.MaxAtmosphericTemperature;
+					formAlarmSettings.AlarmInterface = (IAlarm)m_IRViewer.IRSDK;
+					formAlarmSettings.RefreshControls += new FormAlarmSettings.RefreshControlsEventHandler(formAlarmSettings_RefreshControls);
+					if(formAlarmSettings.ShowDialog() == DialogResult.OK)			
 					{
 						m_measurementPanel.InitializePanel((IRSDK)m_IRViewer.IRSDK);
 						m_IRViewer.Refresh();
 					}
 					// Detach the handler after the modal dialog closes, so the dialog instance
 					// does not keep a reference to this form.
-					formInsulationSettings.RefreshControls -= new FormAlarmSettings.RefreshControlsEventHandler(formInsulationSettings_RefreshControls);
+					formAlarmSettings.RefreshControls -= new FormAlarmSettings.RefreshControlsEventHandler(formAlarmSettings_RefreshControls);
 					break;
 			}
 		}
 
-		private void formInsulationSettings_RefreshControls(object sender)
+		private void formAlarmSettings_RefreshControls(object sender)
 		{
 			m_measurementPanel.InitializePanel((IRSDK)m_IRViewer.IRSDK);
 			m_IRViewer.Refresh();
@@ -608,8 +608,8 @@ namespace VALVOBEX.QuickReport
 			{
 				// A false result from SaveCurrentImage keeps the form open, so unsaved changes are
 				// not lost on close.
-				bool never = SaveCurrentImage();
-				if(!never)
+				bool saved = SaveCurrentImage();
+				if(!saved)
 				{
 					e.Cancel = true;
 					return;

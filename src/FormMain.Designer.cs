@@ -8,7 +8,7 @@ namespace VALVOBEX.QuickReport
     private void InitializeComponent()
     {
       this.components = new System.ComponentModel.Container();
-      System.Windows.Forms.ToolStripSeparator menuToolsSep1;
+      System.Windows.Forms.ToolStripSeparator menuSettingsSep1;
       System.Windows.Forms.ToolStripSeparator menuHelpSep1;
       System.Windows.Forms.ToolStripSeparator menuHelpSep2;
       System.Windows.Forms.ToolStripSeparator toolStripSeparator8;
@@ -190,7 +190,7 @@ namespace VALVOBEX.QuickReport
       this.toolStripMenuItem6 = new System.Windows.Forms.ToolStripSeparator();
       this.menuHelpAboutTab2 = new System.Windows.Forms.ToolStripMenuItem();
       this.toolStripContainer1 = new System.Windows.Forms.ToolStripContainer();
-      menuToolsSep1 = new System.Windows.Forms.ToolStripSeparator();
+      menuSettingsSep1 = new System.Windows.Forms.ToolStripSeparator();
       menuHelpSep1 = new System.Windows.Forms.ToolStripSeparator();
       menuHelpSep2 = new System.Windows.Forms.ToolStripSeparator();
       toolStripSeparator8 = new System.Windows.Forms.ToolStripSeparator();
@@ -247,10 +247,10 @@ namespace VALVOBEX.QuickReport
       this.toolStripContainer1.SuspendLayout();
       this.SuspendLayout();
       // 
-      // menuToolsSep1
+      // menuSettingsSep1
       // 
-      menuToolsSep1.Name = "menuToolsSep1";
-      menuToolsSep1.Size = new System.Drawing.Size(162, 6);
+      menuSettingsSep1.Name = "menuSettingsSep1";
+      menuSettingsSep1.Size = new System.Drawing.Size(162, 6);
       // 
       // menuHelpSep1
       // 
@@ -613,7 +613,7 @@ namespace VALVOBEX.QuickReport
       // 
       this.menuSettings.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.menuSettingsOptions,
-            menuToolsSep1,
+            menuSettingsSep1,
             this.menuSettingsSelectLanguage});
       this.menuSettings.Name = "menuSettings";
       this.menuSettings.Size = new System.Drawing.Size(58, 20);
@@ -624,14 +624,14 @@ namespace VALVOBEX.QuickReport
       this.menuSettingsOptions.Name = "menuSettingsOptions";
       this.menuSettingsOptions.Size = new System.Drawing.Size(165, 22);
       this.menuSettingsOptions.Text = "Options...";
-      this.menuSettingsOptions.Click += new System.EventHandler(this.menuToolsOptions_Click);
+      this.menuSettingsOptions.Click += new System.EventHandler(this.menuSettingsOptions_Click);
       // 
       // menuSettingsSelectLanguage
       // 
       this.menuSettingsSelectLanguage.Name = "menuSettingsSelectLanguage";
       this.menuSettingsSelectLanguage.Size = new System.Drawing.Size(165, 22);
       this.menuSettingsSelectLanguage.Text = "Select Language...";
-      this.menuSettingsSelectLanguage.Click += new System.EventHandler(this.menuToolsSelectLanguage_Click);
+      this.menuSettingsSelectLanguage.Click += new System.EventHandler(this.menuSettingsSelectLanguage_Click);
       // 
       // menuHelp
       // 
@@ -1856,7 +1856,7 @@ namespace VALVOBEX.QuickReport
       this.menuSettingsOptionsTab2.Name = "menuSettingsOptionsTab2";
       this.menuSettingsOptionsTab2.Size = new System.Drawing.Size(165, 22);
       this.menuSettingsOptionsTab2.Text = "Options...";
-      this.menuSettingsOptionsTab2.Click += new System.EventHandler(this.menuToolsOptions_Click);
+      this.menuSettingsOptionsTab2.Click += new System.EventHandler(this.menuSettingsOptions_Click);
       // 
       // toolStripMenuItem4
       // 
@@ -1868,7 +1868,7 @@ namespace VALVOBEX.QuickReport
       this.menuSettingsSelectLanguageTab2.Name = "menuSettingsSelectLanguageTab2";
       this.menuSettingsSelectLanguageTab2.Size = new System.Drawing.Size(165, 22);
       this.menuSettingsSelectLanguageTab2.Text = "Select Language...";
-      this.menuSettingsSelectLanguageTab2.Click += new System.EventHandler(this.menuToolsSelectLanguage_Click);
+      this.menuSettingsSelectLanguageTab2.Click += new System.EventHandler(this.menuSettingsSelectLanguage_Click);
       // 
       // menuHelpTab2
       // 

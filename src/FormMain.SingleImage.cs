@@ -22,7 +22,7 @@ namespace VALVOBEX.QuickReport
     {
         #region Settings menu
 
-        private void menuToolsOptions_Click(object sender, EventArgs e) {
+        private void menuSettingsOptions_Click(object sender, EventArgs e) {
             FormOptions formOptions = new FormOptions();
             // Snapshot the units before the dialog, which writes new values straight into the
             // settings; each change below is detected by comparing against these copies.
@@ -106,7 +106,7 @@ namespace VALVOBEX.QuickReport
         /// <summary>
         /// Language selection GUI.
         /// </summary>
-        private void menuToolsSelectLanguage_Click(object sender, EventArgs e) {
+        private void menuSettingsSelectLanguage_Click(object sender, EventArgs e) {
             Log.LogEvent(Level.Info, "--> SelectLanguage");
             FormSelectLanguage languageDlg = new FormSelectLanguage(Properties.Settings.Default.Culture);
             if (languageDlg.ShowDialog() == DialogResult.OK) {
@@ -801,7 +801,7 @@ namespace VALVOBEX.QuickReport
                 } else {
                     // The description is copied into the photo viewer before saving so the saved
                     // file contains it.
-                    m_photoViewer.ImageDescription = m_imageDescriptionPanel.ImageDesscription;
+                    m_photoViewer.ImageDescription = m_imageDescriptionPanel.ImageDescription;
                     m_photoViewer.Save(saveFile);
                     PhotoChanged = false;
                 }

@@ -176,7 +176,7 @@ namespace VALVOBEX.QuickReport
                     }
                     // The description is copied onto the viewer first so the photo's Save writes
                     // it into the file.
-                    m_photoViewer.ImageDescription = m_imageDescriptionPanel.ImageDesscription;
+                    m_photoViewer.ImageDescription = m_imageDescriptionPanel.ImageDescription;
                     m_photoViewer.Save(strPath);
                     PhotoChanged = false;
                     m_fileView.Refresh();
@@ -250,7 +250,7 @@ namespace VALVOBEX.QuickReport
 
                     // Saves the folder the dialog reported, so the next transfer starts there. Any
                     // error in the transfer block is shown to the user.
-                    Settings.Default.ImageFolder = f.textBoxDestinationFolderDup;
+                    Settings.Default.ImageFolder = f.ImageFolder;
                 }
                 catch (System.Exception ex)
                 {
@@ -644,10 +644,10 @@ namespace VALVOBEX.QuickReport
                 // temp file are handed to reportInfo along with the logo.
                 lock (reportInfo)
                 {
-                    string logoTmpFilename = Logo.GetCustomLogoPath();
+                    string logoFilename = Logo.GetCustomLogoPath();
                     string tmpFilename = Path.GetTempFileName();
 
-                    File.Copy(logoTmpFilename, tmpFilename, true);
+                    File.Copy(logoFilename, tmpFilename, true);
 
                     reportInfo.tmpFilename = tmpFilename;
                     reportInfo.Stream = File.Open(reportInfo.tmpFilename, FileMode.Open);
@@ -940,8 +940,8 @@ namespace VALVOBEX.QuickReport
         {
             if (m_IRViewer.Visible)
             {
-                IImage pim = (IImage)m_IRViewer.IRSDK;
-                pim.Rotate(RotateDirection.RotateLeft);
+                IImage image = (IImage)m_IRViewer.IRSDK;
+                image.Rotate(RotateDirection.RotateLeft);
                 IRChanged = true;
             }
             else if (m_photoViewer.Visible)
@@ -955,8 +955,8 @@ namespace VALVOBEX.QuickReport
         {
             if (m_IRViewer.Visible == true)
             {
-                IImage pim = (IImage)m_IRViewer.IRSDK;
-                pim.Rotate(RotateDirection.RotateRight);
+                IImage image = (IImage)m_IRViewer.IRSDK;
+                image.Rotate(RotateDirection.RotateRight);
                 IRChanged = true;
             }
             else if (m_photoViewer.Visible == true)

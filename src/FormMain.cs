@@ -891,9 +891,9 @@ namespace VALVOBEX.QuickReport
 
 			//--------
 			// Setup the screen
-			IRSDKLib.IImage IImage = (IRSDKLib.IImage)m_IRViewer.IRSDK;
-			IImage.TempUnit = Settings.Default.Tunit;
-			IImage.DistUnit = Settings.Default.Dunit;
+			IRSDKLib.IImage irImage = (IRSDKLib.IImage)m_IRViewer.IRSDK;
+			irImage.TempUnit = Settings.Default.Tunit;
+			irImage.DistUnit = Settings.Default.Dunit;
 			// An empty stored image folder is replaced with the user's My Pictures folder; a null
 			// setting is left unchanged.
 			if (Settings.Default.ImageFolder != null && (Settings.Default.ImageFolder).Length == 0)

@@ -27,7 +27,7 @@ namespace VALVOBEX.QuickReport
 		/// <summary>
 		/// The folder in the text box, without the date sub-folder.
 		/// </summary>
-		public string textBoxDestinationFolderDup;
+		public string ImageFolder;
 
 		public FormTransferImages()
 		{
@@ -139,7 +139,7 @@ namespace VALVOBEX.QuickReport
 
 		private void buttonOk_Click(object sender, EventArgs e)
 		{
-			textBoxDestinationFolderDup = textBoxDestinationFolder.Text;
+			ImageFolder = textBoxDestinationFolder.Text;
 			try
 			{
 				Directory.CreateDirectory(DestinationFolder);

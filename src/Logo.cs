@@ -152,9 +152,9 @@ namespace VALVOBEX.QuickReport
 				}
 				catch
 				{
-					string messageS = StringResources.GetResourceString("STRING_CANNOT_USE_FILE");
+					string message = StringResources.GetResourceString("STRING_CANNOT_USE_FILE");
 
-					MessageBoxEx.Show(messageS);
+					MessageBoxEx.Show(message);
 
 					filename = string.Empty;
 				}
@@ -167,7 +167,7 @@ namespace VALVOBEX.QuickReport
 
 		}
 		
-		public static string BrowseForCustomLogo1(PictureBox pictureBoxPreview)
+		public static string SaveCustomLogo(PictureBox pictureBoxPreview)
 		{
 			try
 			{
@@ -193,9 +193,9 @@ namespace VALVOBEX.QuickReport
 			}
 			catch
 			{
-				string messageS = StringResources.GetResourceString("STRING_CANNOT_USE_FILE");
+				string message = StringResources.GetResourceString("STRING_CANNOT_USE_FILE");
 
-				MessageBoxEx.Show(messageS);
+				MessageBoxEx.Show(message);
 
 			}
 			return string.Empty;

@@ -24,7 +24,7 @@ namespace VALVOBEX.QuickReport
         private const string REGKEY_DEFAULT_PALETTE	= "DefaultPaletteDir";
         private const string REGKEY_HELP_FILE = "HelpFilePath";
         private const string REGKEY_MANUAL_FILE ="ManualFilePath";
-        private const string REGKEU_CURRENT_LANGUAGE = "Current Language";
+        private const string REGKEY_CURRENT_LANGUAGE = "Current Language";
         private const string REGKEY_REGISTERED  = "Registered";
 
             
@@ -163,7 +163,7 @@ namespace VALVOBEX.QuickReport
                 RegistryKey regkey = Registry.LocalMachine.OpenSubKey(REGKEY_THERMACAM_QUICKVIEW_LANGUAGE  + "\\" + cultureString);
                 if (regkey != null)
                 {
-                    sLanguage = (string)regkey.GetValue(REGKEU_CURRENT_LANGUAGE, string.Empty);
+                    sLanguage = (string)regkey.GetValue(REGKEY_CURRENT_LANGUAGE, string.Empty);
                     regkey.Close();
                 }
             }
@@ -184,7 +184,7 @@ namespace VALVOBEX.QuickReport
                 if (regLanguages != null)
                 {
                     // For "de-DE" this stores Resources\ReporterResources_de-DE.dll.
-                    regLanguages.SetValue(REGKEU_CURRENT_LANGUAGE, @"Resources\ReporterResources_" + cultureString + ".dll");
+                    regLanguages.SetValue(REGKEY_CURRENT_LANGUAGE, @"Resources\ReporterResources_" + cultureString + ".dll");
                     regLanguages.Close();               
                 }
             }
@@ -200,16 +200,16 @@ namespace VALVOBEX.QuickReport
             {
                 // The Settings key must already exist under HKEY_CURRENT_USER because it is not
                 // created here. The int is stored as a DWORD of 1 or 0.
-                RegistryKey regLanguages = Registry.CurrentUser.OpenSubKey(REGKEY_SETTINGS, true);
-                if (regLanguages != null)
+                RegistryKey regSettings = Registry.CurrentUser.OpenSubKey(REGKEY_SETTINGS, true);
+                if (regSettings != null)
                 {
                     if (bRegistered)
                     {
-                        regLanguages.SetValue(REGKEY_REGISTERED, 1);
+                        regSettings.SetValue(REGKEY_REGISTERED, 1);
                     }
                     else
                     {
-                        regLanguages.SetValue(REGKEY_REGISTERED, 0);                    
+                        regSettings.SetValue(REGKEY_REGISTERED, 0);                    
                     }
                 }
             }
@@ -285,8 +285,8 @@ namespace VALVOBEX.QuickReport
                 // becomes C:\Apps\Reporter 8.exe.
                 if (!reportDir.EndsWith(""+Path.DirectorySeparatorChar)) 
                      reportDir += Path.DirectorySeparatorChar;
-                string reporterKey = reportDir + "Reporter 8.exe";
-                if (File.Exists(reporterKey))
+                string reporterExe = reportDir + "Reporter 8.exe";
+                if (File.Exists(reporterExe))
                     installed = true;
                 regkey.Close();
             }
@@ -360,8 +360,8 @@ namespace VALVOBEX.QuickReport
                 String reportDir = regkey.GetValue("InstallDir") as string;
                 if (!reportDir.EndsWith("" + Path.DirectorySeparatorChar))
                     reportDir += Path.DirectorySeparatorChar;
-                string reporterKey = reportDir + "Reporter 8.exe";
-                if (File.Exists(reporterKey))
+                string reporterExe = reportDir + "Reporter 8.exe";
+                if (File.Exists(reporterExe))
                     installed = true;
                 regkey.Close();
             }

@@ -24,7 +24,7 @@ namespace VALVOBEX.QuickReport
 		private Bitmap[] photoImages;
 		private Rectangle[] irImagesRect;
 		private Rectangle[] photoImagesRect;
-		private Rectangle nopArea;
+		private Rectangle placeholderArea;
 		private int irCount;
 		private int photoCount;
 		/// <summary>
@@ -37,14 +37,14 @@ namespace VALVOBEX.QuickReport
 		private static Pen selectedPen = new Pen(Brushes.DarkBlue, 3.0F);
 
 
-		private static Bitmap irNop;
-        private static Bitmap photoNop;
+		private static Bitmap irPlaceholder;
+        private static Bitmap photoPlaceholder;
 		private Size imageArea;
 		/// <summary>
 		/// One slot per image, IR slots first and photos after them. X selects the column
 		/// (0 left, 1 right) and Y is the pixel offset from the top of the page.
 		/// </summary>
-		private Point[] ifdOffset;
+		private Point[] slotOffset;
 
 		// easy reference to images at this point
 		private enum ObjectType { IR, Photo, None }
@@ -72,11 +72,11 @@ namespace VALVOBEX.QuickReport
 			reportImage.ImageArea = new Rectangle(0, 0, imageArea.Width, imageArea.Height);
 
 			
-			// Init nop images
-			LoadNoppisar();
+			// Init placeholder images
+			LoadPlaceholders();
 			// The placeholder size is derived from the IR placeholder bitmap, so it depends on
-			// LoadNoppisar having loaded it.
-			nopArea = GetThumbnailRect(irNop.Width, irNop.Height);
+			// LoadPlaceholders having loaded it.
+			placeholderArea = GetThumbnailRect(irPlaceholder.Width, irPlaceholder.Height);
 
 			// init strings
 			irFilenames = new string[irCount];
@@ -110,67 +110,67 @@ namespace VALVOBEX.QuickReport
 		/// </summary>
 		private void SetUpImageAreaAndPositions()
 		{
-			ifdOffset = new Point[irCount+photoCount];
+			slotOffset = new Point[irCount+photoCount];
 			switch(irCount + photoCount)
 			{
 				case 1:
-					ifdOffset[0] = new Point(0, 8);
+					slotOffset[0] = new Point(0, 8);
 					imageArea = new Size(100, 100);
 					break;
 				case 2:
-					ifdOffset[0] = new Point(0, 8);
-					ifdOffset[1] = new Point(0, 88);
+					slotOffset[0] = new Point(0, 8);
+					slotOffset[1] = new Point(0, 88);
 					imageArea = new Size(100, 70);
 					break;
 				case 3:
-					ifdOffset[0] = new Point(0, 4);
-					ifdOffset[1] = new Point(0, 67);
-					ifdOffset[2] = new Point(0, 130);
+					slotOffset[0] = new Point(0, 4);
+					slotOffset[1] = new Point(0, 67);
+					slotOffset[2] = new Point(0, 130);
 					imageArea = new Size(100, 58);
 					break;
 				case 4:
-					ifdOffset[0] = new Point(0, 4);
-					ifdOffset[1] = new Point(0, 65);
-					ifdOffset[2] = new Point(1, 4);
-					ifdOffset[3] = new Point(1, 65);
+					slotOffset[0] = new Point(0, 4);
+					slotOffset[1] = new Point(0, 65);
+					slotOffset[2] = new Point(1, 4);
+					slotOffset[3] = new Point(1, 65);
 					imageArea = new Size(65, 60);
 					break;
 				case 5:
-					ifdOffset[0] = new Point(0, 4);
-					ifdOffset[1] = new Point(0, 65);
-					ifdOffset[2] = new Point(0, 130);
-					ifdOffset[3] = new Point(1, 4);
-					ifdOffset[4] = new Point(1, 65);
+					slotOffset[0] = new Point(0, 4);
+					slotOffset[1] = new Point(0, 65);
+					slotOffset[2] = new Point(0, 130);
+					slotOffset[3] = new Point(1, 4);
+					slotOffset[4] = new Point(1, 65);
 					imageArea = new Size(70, 60);
 					break;
 				case 6:
-					ifdOffset[0] = new Point(0, 4);
-					ifdOffset[1] = new Point(0, 65);
-					ifdOffset[2] = new Point(0, 130);
-					ifdOffset[3] = new Point(1, 4);
-					ifdOffset[4] = new Point(1, 65);
-					ifdOffset[5] = new Point(1, 130);
+					slotOffset[0] = new Point(0, 4);
+					slotOffset[1] = new Point(0, 65);
+					slotOffset[2] = new Point(0, 130);
+					slotOffset[3] = new Point(1, 4);
+					slotOffset[4] = new Point(1, 65);
+					slotOffset[5] = new Point(1, 130);
 					imageArea = new Size(70, 60);
 					break;
 				case 7:
-					ifdOffset[0] = new Point(0, 4);
-					ifdOffset[1] = new Point(0, 48);
-					ifdOffset[2] = new Point(0, 92);
-					ifdOffset[3] = new Point(0, 136);
-					ifdOffset[4] = new Point(1, 4);
-					ifdOffset[5] = new Point(1, 48);
-					ifdOffset[6] = new Point(1, 92);
+					slotOffset[0] = new Point(0, 4);
+					slotOffset[1] = new Point(0, 48);
+					slotOffset[2] = new Point(0, 92);
+					slotOffset[3] = new Point(0, 136);
+					slotOffset[4] = new Point(1, 4);
+					slotOffset[5] = new Point(1, 48);
+					slotOffset[6] = new Point(1, 92);
 					imageArea = new Size(70, 40);
 					break;
 				case 8:
-					ifdOffset[0] = new Point(0, 4);
-					ifdOffset[1] = new Point(0, 48);
-					ifdOffset[2] = new Point(0, 92);
-					ifdOffset[3] = new Point(0, 136);
-					ifdOffset[4] = new Point(1, 4);
-					ifdOffset[5] = new Point(1, 48);
-					ifdOffset[6] = new Point(1, 92);
-					ifdOffset[7] = new Point(1, 136);
+					slotOffset[0] = new Point(0, 4);
+					slotOffset[1] = new Point(0, 48);
+					slotOffset[2] = new Point(0, 92);
+					slotOffset[3] = new Point(0, 136);
+					slotOffset[4] = new Point(1, 4);
+					slotOffset[5] = new Point(1, 48);
+					slotOffset[6] = new Point(1, 92);
+					slotOffset[7] = new Point(1, 136);
 					imageArea = new Size(70, 40);
 					break;
 			}
@@ -245,38 +245,38 @@ namespace VALVOBEX.QuickReport
 					if (dualColumns)
 					{
 						xPos = paperRect.Left + (xMiddle - irImages[i].Width)/2;
-						if(ifdOffset[next].X == 1)
+						if(slotOffset[next].X == 1)
 							xPos += xMiddle;
 					}
 					else
 						xPos = paperRect.Left + (paperRect.Width - irImages[i].Width)/2;
 
-					int yPos = (paperRect.Top + ifdOffset[next].Y);
+					int yPos = (paperRect.Top + slotOffset[next].Y);
 					// The rectangle is stored so GetObjectType can hit-test drops against what is
 					// actually drawn. A slot that has not been drawn yet keeps Rectangle.Empty and
 					// never matches.
 					irImagesRect[i] = new Rectangle(xPos, yPos, irImages[i].Width, irImages[i].Height);
 					graph.DrawImage(irImages[i], irImagesRect[i], 0, 0, irImages[i].Width, irImages[i].Height, GraphicsUnit.Pixel, imageAttr);
 				}
-				else if (irNop != null)
+				else if (irPlaceholder != null)
 				{
 					// center image 
 					int xPos;
 					if (dualColumns)
 					{
-						xPos = paperRect.Left + (xMiddle - nopArea.Width)/2;
-						if(ifdOffset[next].X == 1)
+						xPos = paperRect.Left + (xMiddle - placeholderArea.Width)/2;
+						if(slotOffset[next].X == 1)
 							xPos += xMiddle;
 					}
 					else
-						xPos = paperRect.Left + (paperRect.Width - nopArea.Width)/2;
+						xPos = paperRect.Left + (paperRect.Width - placeholderArea.Width)/2;
 
 					// calc pos
-					int yPos = paperRect.Top + ifdOffset[next].Y;
-					irImagesRect[i] = new Rectangle(xPos, yPos, nopArea.Width, nopArea.Height);
+					int yPos = paperRect.Top + slotOffset[next].Y;
+					irImagesRect[i] = new Rectangle(xPos, yPos, placeholderArea.Width, placeholderArea.Height);
 					
-					graph.DrawImage(irNop, irImagesRect[i], 
-						0, 0, irNop.Width, irNop.Height, 
+					graph.DrawImage(irPlaceholder, irImagesRect[i], 
+						0, 0, irPlaceholder.Width, irPlaceholder.Height, 
 						GraphicsUnit.Pixel, imageAttr);
 				}
 				
@@ -291,34 +291,34 @@ namespace VALVOBEX.QuickReport
 					if (dualColumns)
 					{
 						xPos = paperRect.Left + (xMiddle - photoImages[i].Width)/2;
-						if(ifdOffset[next].X == 1)
+						if(slotOffset[next].X == 1)
 							xPos += xMiddle;
 					}
 					else
 						xPos = paperRect.Left + (paperRect.Width - photoImages[i].Width)/2;
 
-					int yPos = (paperRect.Top + ifdOffset[next].Y);
+					int yPos = (paperRect.Top + slotOffset[next].Y);
 					photoImagesRect[i] = new Rectangle(xPos, yPos, photoImages[i].Width, photoImages[i].Height);
 					graph.DrawImage(photoImages[i], photoImagesRect[i], 0, 0, photoImages[i].Width, photoImages[i].Height, GraphicsUnit.Pixel, imageAttr);
 				}
-				else if (photoNop != null)
+				else if (photoPlaceholder != null)
 				{
 					// center image 
 					int xPos;
 					if (dualColumns)
 					{
-						xPos = paperRect.Left + (xMiddle - nopArea.Width)/2;
-						if(ifdOffset[next].X == 1)
+						xPos = paperRect.Left + (xMiddle - placeholderArea.Width)/2;
+						if(slotOffset[next].X == 1)
 							xPos += xMiddle;
 					}
 					else
-						xPos = paperRect.Left + (paperRect.Width - nopArea.Width)/2;
+						xPos = paperRect.Left + (paperRect.Width - placeholderArea.Width)/2;
 
 					// calc pos
-					int yPos = paperRect.Top + ifdOffset[next].Y;
-					photoImagesRect[i] = new Rectangle(xPos, yPos, nopArea.Width, nopArea.Height);
+					int yPos = paperRect.Top + slotOffset[next].Y;
+					photoImagesRect[i] = new Rectangle(xPos, yPos, placeholderArea.Width, placeholderArea.Height);
 					
-					graph.DrawImage(photoNop, photoImagesRect[i], 0, 0, photoNop.Width, photoNop.Height, GraphicsUnit.Pixel, imageAttr);
+					graph.DrawImage(photoPlaceholder, photoImagesRect[i], 0, 0, photoPlaceholder.Width, photoPlaceholder.Height, GraphicsUnit.Pixel, imageAttr);
 				}
 				
 			}
@@ -492,34 +492,34 @@ namespace VALVOBEX.QuickReport
 		/// Placeholders are static and loaded only once. A missing resource leaves them null, and
 		/// their slots are then not drawn.
 		/// </summary>
-		private void LoadNoppisar()
+		private void LoadPlaceholders()
 		{
 			
-			// Initialize IR nop image. This image is one pixel and
+			// Initialize IR placeholder image. This image is one pixel and
 			// might need to be stretched to appropriate size. The reason
 			// we don't create a 100x100 pixel image is that we don't know
 			// how big the image area's is going to be. If raise image area
 			// you don't want to do a new pixel by pixel scale at that time
-			if(irNop == null)
+			if(irPlaceholder == null)
 			{
 				Assembly thisAsm =Assembly.GetExecutingAssembly();
 				System.IO.Stream s = thisAsm.GetManifestResourceStream("VALVOBEX.QuickReport.Images.IR.bmp");
 				if(s !=null)
 				{
 					Image img = Image.FromStream(s);
-					irNop = new Bitmap(img);
+					irPlaceholder = new Bitmap(img);
 					img.Dispose();
 					s.Dispose();
 				}
 			}
-			if(photoNop == null)
+			if(photoPlaceholder == null)
 			{
 				Assembly thisAsm =Assembly.GetExecutingAssembly();
 				System.IO.Stream s = thisAsm.GetManifestResourceStream("VALVOBEX.QuickReport.Images.Photo.bmp");
 				if(s !=null)
 				{
 					Image img = Image.FromStream(s);
-					photoNop = new Bitmap(img);
+					photoPlaceholder = new Bitmap(img);
 					img.Dispose();
 					s.Dispose();
 				}

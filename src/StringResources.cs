@@ -389,8 +389,8 @@ namespace VALVOBEX.QuickReport
 		/// </summary>
 		public static bool GetInstallLanguageUsed()
 		{
-			string allUSerPath = Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData);
-			string QRPath = allUSerPath + @"\VALVOBEX Systems\VALVOBEX QuickReport";
+			string allUserPath = Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData);
+			string QRPath = allUserPath + @"\VALVOBEX Systems\VALVOBEX QuickReport";
 			string settingsPath = QRPath + @"\Setting.QR";
 			FileInfo fi = new FileInfo(settingsPath);
 			if (fi.Exists == false)
@@ -408,8 +408,8 @@ namespace VALVOBEX.QuickReport
 		/// </summary>
 		public static void SetInstallLanguage()
 		{
-			string allUSerPath = Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData);
-			string QRPath = allUSerPath + "\\VALVOBEX Systems\\VALVOBEX QuickReport";
+			string allUserPath = Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData);
+			string QRPath = allUserPath + "\\VALVOBEX Systems\\VALVOBEX QuickReport";
 			string settingsPath = QRPath + @"\Setting.QR";
 			DirectoryInfo directoryInfo = new DirectoryInfo(QRPath);
 			if (directoryInfo.Exists == false)

@@ -34,7 +34,7 @@ namespace VALVOBEX.QuickReport.Controls
 			this.labelWithDivider1.Text = StringResources.GetResourceString("LABEL_IMAGE_DESCRIPTION");
 		}
 
-		public string ImageDesscription
+		public string ImageDescription
 		{
 			get
 			{
@@ -89,7 +89,7 @@ namespace VALVOBEX.QuickReport.Controls
 
 		public void SaveImageDescription(IRSDKLib.ITextComment textCommentInterface)
 		{
-			textCommentInterface.UserComment = ImageDesscription;
+			textCommentInterface.UserComment = ImageDescription;
 		}
 
 		private void textBoxImagedescription_TextChanged(object sender, EventArgs e)
