@@ -567,7 +567,7 @@ namespace VALVOBEX.QuickReport
 				case "xx":
 					try
 					{
-						string text = e.ClickedItem.Text.ToString();
+						string text = e.ClickedItem.Text;
 						text = text.Replace("x", "");
 						float zoom = (float)Convert.ToDecimal(text);
 						ZoomImage(zoom);
@@ -768,10 +768,9 @@ namespace VALVOBEX.QuickReport
 		{
 			try 
 			{
-				uint WM_KEYDOWN = (uint)WindowMessages.WM_KEYDOWN;
-				// Posts key code 46 to the viewer as a key press, so the viewer's own key handling
+				// Posts the Delete key to the viewer as a key press, so the viewer's own key handling
 				// deletes the selected symbol.
-				Win32.PostMessage(m_IRViewer.Handle, WM_KEYDOWN, (IntPtr)46, (IntPtr)0);
+				Win32.PostMessage(m_IRViewer.Handle, (uint)WindowMessages.WM_KEYDOWN, (IntPtr)Keys.Delete, IntPtr.Zero);
 			}
 			catch
 			{}
@@ -922,8 +921,7 @@ namespace VALVOBEX.QuickReport
 					// before Excel opens the file. Each replacement is a plain substring match
 					// across the whole text.
 					string text = File.ReadAllText(tmpFile);
-					string replaceStr = "";
-					replaceStr = StringResources.GetResourceString("LABEL_EMISSIVITY");
+					string replaceStr = StringResources.GetResourceString("LABEL_EMISSIVITY");
 					text = text.Replace("Emissivity", replaceStr);
 					replaceStr= StringResources.GetResourceString("LABEL_REFLECTED_TEMPERATURE");
 					text = text.Replace("Reflected temperature", replaceStr);
@@ -951,7 +949,7 @@ namespace VALVOBEX.QuickReport
 		private void m_dropdownZoom_DropDownOpening(object sender, EventArgs e)
 		{
 			IImage image = (IImage)m_IRViewer.IRSDK;
-			CheckZoomfactorMenuItem((float)image.ZoomFactor);
+			CheckZoomfactorMenuItem(image.ZoomFactor);
 		}
 
 		private void m_objectParametersPanel_ApplyObjectParameters(object sender)

@@ -366,7 +366,7 @@ namespace VALVOBEX.QuickReport {
             this.menuFileExit.Text = StringResources.GetResourceString("MENU_FILE_EXIT");
 
             // Commen:
-            this.menuFileTab2.Text = StringResources.GetResourceString("MENU_FILE"); ;
+            this.menuFileTab2.Text = StringResources.GetResourceString("MENU_FILE");
             this.menuFileSaveTab2.Text = StringResources.GetResourceString("MENU_FILE_SAVE");
             this.menuFileSaveAsTab2.Text = StringResources.GetResourceString("MENU_FILE_SAVE_AS");
             this.menuFilePageSetupTab2.Text = StringResources.GetResourceString("MENU_FILE_PAGE_SETUP");

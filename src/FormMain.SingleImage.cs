@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.IO;
-using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using System.Resources;
 using IRViewerLib;
@@ -322,7 +321,7 @@ namespace VALVOBEX.QuickReport
                 SizeF textSize = gfx.MeasureString(Path.GetFileName(listItem.Path), m_printFont);
                 // The name is drawn one font height below the reduced image area, i.e. inside the
                 // reserved strip, centred horizontally.
-                gfx.DrawString(Path.GetFileName(listItem.Path), m_printFont, Brushes.Black, imageRect.Left + (imageRect.Width - textSize.Width) / 2, (float)(imageRect.Bottom + m_printFont.Height));
+                gfx.DrawString(Path.GetFileName(listItem.Path), m_printFont, Brushes.Black, imageRect.Left + (imageRect.Width - textSize.Width) / 2, imageRect.Bottom + m_printFont.Height);
             } catch {
             }
         }
@@ -377,7 +376,7 @@ namespace VALVOBEX.QuickReport
 
                 // Draw filename
                 SizeF textSize = gfx.MeasureString(Path.GetFileName(imagePath), m_printFont);
-                gfx.DrawString(Path.GetFileName(imagePath), m_printFont, Brushes.Black, imageRect.Left + (imageRect.Width - textSize.Width) / 2, (float)(imageRect.Bottom + m_printFont.Height));
+                gfx.DrawString(Path.GetFileName(imagePath), m_printFont, Brushes.Black, imageRect.Left + (imageRect.Width - textSize.Width) / 2, imageRect.Bottom + m_printFont.Height);
             } catch {
             }
         }
@@ -540,9 +539,7 @@ namespace VALVOBEX.QuickReport
             string lensType = "";
             if (irSDK != null) {
                 IRSDKLib.IImageInfo imageInfo = (IRSDKLib.IImageInfo)irSDK;
-                string temp = imageInfo.CameraLens;
-                lensType = temp;
-                Marshal.FreeBSTR(Marshal.StringToBSTR(temp));
+                lensType = imageInfo.CameraLens;
             }
             return lensType;
         }
@@ -554,9 +551,7 @@ namespace VALVOBEX.QuickReport
             string camType = "";
             if (irSDK != null) {
                 IRSDKLib.IImageInfo imageInfo = (IRSDKLib.IImageInfo)irSDK;
-                string temp = imageInfo.CameraType;
-                camType = temp;
-                Marshal.FreeBSTR(Marshal.StringToBSTR(temp));
+                camType = imageInfo.CameraType;
             }
             return camType;
         }
@@ -568,9 +563,7 @@ namespace VALVOBEX.QuickReport
             string createDate = "";
             if (irSDK != null) {
                 IRSDKLib.IImageInfo imageInfo = (IRSDKLib.IImageInfo)irSDK;
-                string temp = imageInfo.DateCreated;
-                createDate = temp;
-                Marshal.FreeBSTR(Marshal.StringToBSTR(temp));
+                createDate = imageInfo.DateCreated;
             }
             return createDate;
         }
@@ -762,9 +755,7 @@ namespace VALVOBEX.QuickReport
         /// <summary>
         private bool SaveImage() {
             try {
-                string saveFile = "";
-
-                saveFile = m_imagePath;
+                string saveFile = m_imagePath;
 
                 // Check if workfile is set readonly.
                 string messageString;

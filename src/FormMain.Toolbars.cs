@@ -30,8 +30,7 @@ namespace VALVOBEX.QuickReport
         {
             try
             {
-                string existingPath = "";
-                existingPath = m_imagePath;
+                string existingPath = m_imagePath;
 
                 // Show save dialog
                 if (m_IRViewer.Visible) // IR

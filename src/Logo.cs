@@ -127,11 +127,8 @@ namespace VALVOBEX.QuickReport
 				// right away. It decodes from a copy in memory, so a file that fails holds no handle.
 				stream = new MemoryStream(File.ReadAllBytes(filename));
 				Image img = Image.FromStream(stream);
-				Image imgCopy = img;
-
-				
 				stream.Dispose();
-				imgCopy.Dispose();
+				img.Dispose();
 
 				pictureBoxPreview.Image?.Dispose();
 

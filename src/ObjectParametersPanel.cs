@@ -756,9 +756,7 @@ namespace VALVOBEX.QuickReport
 			VALIDVALUE vv = VALIDVALUE.BADVALUE;
 			if ( strText.Contains( "=" ) )
 			{
-				string temp="";
-				strText.Substring( strText.IndexOf( "=" ) );				
-				temp = strText.Substring( strText.IndexOf( "=" ) + 1 );							
+				string temp = strText.Substring( strText.IndexOf( "=" ) + 1 );
 				if(temp!="")
 				{
 					double OutValue = 0.0;					
@@ -895,9 +893,8 @@ namespace VALVOBEX.QuickReport
 							if ( isRepeated )
 							{
 								int index = tagTitle.IndexOf( tmpTitle );
-								string Temp = tagValues[ index ].ToString();
 								isRepeated = false;
-								tmpstr = Temp;
+								tmpstr = tagValues[ index ].ToString();
 							}
 							// Skips a line whose text already appears in the collected string, so
 							// duplicate entries are dropped. This is a substring test, so a line
@@ -948,8 +945,7 @@ namespace VALVOBEX.QuickReport
 			string Word;
 			try
 			{
-				string g = str;
-				words = g.Split( '=' );
+				words = str.Split( '=' );
 				words[ 1] = words[ 1].Replace(',','.');
 				Word = words[ 0 ] + " = " + words[ 1 ];
 

@@ -51,8 +51,7 @@ namespace VALVOBEX.QuickReport
 			{
 				// Appends a trailing separator when one is missing. GetFiles works without it as
 				// well.
-				string temp = pal_path;
-				if (!temp.EndsWith(System.IO.Path.DirectorySeparatorChar.ToString()))
+				if (!pal_path.EndsWith(System.IO.Path.DirectorySeparatorChar.ToString()))
 				{
 					pal_path += System.IO.Path.DirectorySeparatorChar;
 				}

@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using System.Drawing;
-using System.Runtime.InteropServices;
 
 namespace VALVOBEX.QuickReport.Controls
 {
@@ -61,9 +60,7 @@ namespace VALVOBEX.QuickReport.Controls
 			// If it's null, then use the ImageDescription
 			if (comment == null)
 			{
-				string desc = textCommentInterface.ImageDescription;
-				comment = desc;
-				Marshal.FreeBSTR(Marshal.StringToBSTR(desc));
+				comment = textCommentInterface.ImageDescription;
 			}
 
 			if (comment != null)

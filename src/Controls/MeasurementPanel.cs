@@ -363,9 +363,6 @@ namespace VALVOBEX.QuickReport.Controls
 
 			}
 			m_measListView.EndUpdate();
-
-			// free the unit string
-			Marshal.FreeBSTR(Marshal.StringToBSTR(unit));
 		}
 	}
 }
