@@ -59,9 +59,8 @@ namespace VALVOBEX.QuickReport
 
         // Convert alarm values when new temperature scale has been selected
         void ConvertAlarmValues(int oldTunit) {
-            // Tunit codes as used here: 0 = Celsius, 1 = Fahrenheit, 2 = Kelvin. An unchanged unit
-            // or any other code leaves the alarm values untouched.
-            if (oldTunit == 1 && Properties.Settings.Default.Tunit == 0) {  // Tunit F->C
+            // An unchanged unit or any other code leaves the alarm values untouched.
+            if (oldTunit == TUNIT_F && Properties.Settings.Default.Tunit == TUNIT_C) {  // Tunit F->C
                 // 0.5556 approximates 5/9, so results are slightly off. Example: 68 F gives 36 *
                 // 0.5556 = 20.0016 C, not exactly 20. Repeated unit switches accumulate this
                 // error.
@@ -69,31 +68,31 @@ namespace VALVOBEX.QuickReport
                 Properties.Settings.Default.AlarmIndoorTemp = (0.5556 * (Properties.Settings.Default.AlarmIndoorTemp - 32));
                 Properties.Settings.Default.AlarmOutdoorTemp = (0.5556 * (Properties.Settings.Default.AlarmOutdoorTemp - 32));
             }
-            else if (oldTunit == 1 && Properties.Settings.Default.Tunit == 2) { // Tunit F->K
+            else if (oldTunit == TUNIT_F && Properties.Settings.Default.Tunit == TUNIT_K) { // Tunit F->K
                 // Fahrenheit to Kelvin: add 459.67 (absolute zero in F), then divide by 1.8.
                 // Example: 68 F gives 527.67 / 1.8 = 293.15 K.
                 Properties.Settings.Default.AlarmAtmTemp = ((Properties.Settings.Default.AlarmAtmTemp + 459.67) / 1.8);
                 Properties.Settings.Default.AlarmIndoorTemp = ((Properties.Settings.Default.AlarmIndoorTemp + 459.67) / 1.8);
                 Properties.Settings.Default.AlarmOutdoorTemp = ((Properties.Settings.Default.AlarmOutdoorTemp + 459.67) / 1.8);
             }
-            else if (oldTunit == 0 && Properties.Settings.Default.Tunit == 1) { // Tunit C->F
+            else if (oldTunit == TUNIT_C && Properties.Settings.Default.Tunit == TUNIT_F) { // Tunit C->F
                 // Example: 20 C gives 1.8 * 20 + 32 = 68 F.
                 Properties.Settings.Default.AlarmAtmTemp = ((1.8 * Properties.Settings.Default.AlarmAtmTemp) + 32);
                 Properties.Settings.Default.AlarmIndoorTemp = ((1.8 * Properties.Settings.Default.AlarmIndoorTemp) + 32);
                 Properties.Settings.Default.AlarmOutdoorTemp = ((1.8 * Properties.Settings.Default.AlarmOutdoorTemp) + 32);
             }
-            else if (oldTunit == 0 && Properties.Settings.Default.Tunit == 2) { // Tunit C->K
+            else if (oldTunit == TUNIT_C && Properties.Settings.Default.Tunit == TUNIT_K) { // Tunit C->K
                 // Example: 20 C gives 293.15 K.
                 Properties.Settings.Default.AlarmAtmTemp = (Properties.Settings.Default.AlarmAtmTemp + 273.15);
                 Properties.Settings.Default.AlarmIndoorTemp = (Properties.Settings.Default.AlarmIndoorTemp + 273.15);
                 Properties.Settings.Default.AlarmOutdoorTemp = (Properties.Settings.Default.AlarmOutdoorTemp + 273.15);
             }
-            else if (oldTunit == 2 && Properties.Settings.Default.Tunit == 0) { // Tunit K->C
+            else if (oldTunit == TUNIT_K && Properties.Settings.Default.Tunit == TUNIT_C) { // Tunit K->C
                 Properties.Settings.Default.AlarmAtmTemp = (Properties.Settings.Default.AlarmAtmTemp - 273.15);
                 Properties.Settings.Default.AlarmIndoorTemp = (Properties.Settings.Default.AlarmIndoorTemp - 273.15);
                 Properties.Settings.Default.AlarmOutdoorTemp = (Properties.Settings.Default.AlarmOutdoorTemp - 273.15);
             }
-            else if (oldTunit == 2 && Properties.Settings.Default.Tunit == 1) { // Tunit K->F
+            else if (oldTunit == TUNIT_K && Properties.Settings.Default.Tunit == TUNIT_F) { // Tunit K->F
                 // Kelvin to Fahrenheit: multiply by 1.8, then subtract 459.67. Example: 293.15 K
                 // gives 527.67 - 459.67 = 68 F.
                 Properties.Settings.Default.AlarmAtmTemp = ((1.8 * Properties.Settings.Default.AlarmAtmTemp) - 459.67);
@@ -678,8 +677,8 @@ namespace VALVOBEX.QuickReport
         void InitUnitsDependingOnLocale() {
             // US-citizens have a special way to express themselves...
             if (CultureInfo.CurrentCulture.Name == "en-US") {
-                Properties.Settings.Default.Tunit = 1;
-                Properties.Settings.Default.Dunit = 1;
+                Properties.Settings.Default.Tunit = TUNIT_F;
+                Properties.Settings.Default.Dunit = DUNIT_F;
                 // Alarm defaults are given in the unit chosen on the line above, so 68 F and 20 C
                 // describe the same room temperature.
                 Properties.Settings.Default.AlarmAtmTemp = 68;         // Typical room temp
@@ -689,8 +688,8 @@ namespace VALVOBEX.QuickReport
                 Properties.Settings.Default.AlarmAtmTemp = 20;
                 Properties.Settings.Default.AlarmIndoorTemp = 20;
                 Properties.Settings.Default.AlarmOutdoorTemp = 0;
-                Properties.Settings.Default.Tunit = 0;
-                Properties.Settings.Default.Dunit = 0;
+                Properties.Settings.Default.Tunit = TUNIT_C;
+                Properties.Settings.Default.Dunit = DUNIT_M;
             }
 
             // Humidity and insulation defaults are unit-free and apply to every locale.

@@ -398,8 +398,8 @@ namespace VALVOBEX.QuickReport
             m_fileView.FilePattern = ImageExtensions;
            
 
-            // Color distribution starts at mode 0 every time the form loads.
-            SetColorDistribution(0);
+            // Color distribution starts linear every time the form loads.
+            SetColorDistribution((int)ColorDistribution.linear);
 
             Log.LogEvent(Level.Info, "<-- FormMainLoad");
         }

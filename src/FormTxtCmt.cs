@@ -89,7 +89,7 @@ namespace VALVOBEX.QuickReport
         private void txtLabel_KeyPress(object sender, KeyPressEventArgs e)
         {
             // Enter accepts the dialog from either text box, but only if the label is unique.
-            if ((e.KeyChar == (char)13) && this.Validate())
+            if ((e.KeyChar == (char)Keys.Enter) && this.Validate())
             {
                 this.DialogResult = DialogResult.OK;
                 this.Close();
@@ -98,7 +98,7 @@ namespace VALVOBEX.QuickReport
 
         private void txtValue_KeyPress(object sender, KeyPressEventArgs e)
         {
-            if ((e.KeyChar == (char)13) && this.Validate())
+            if ((e.KeyChar == (char)Keys.Enter) && this.Validate())
             {
                 this.DialogResult = DialogResult.OK;
                 this.Close();

@@ -73,7 +73,7 @@ namespace VALVOBEX.QuickReport.Controls
 						// are written to the single-byte tag.
 						Encoding ascii = System.Text.Encoding.GetEncoding(1252);
 						byte[] title = ascii.GetBytes(value);
-						item.Id = 270; //0x010E; // ImageDescription tag.
+						item.Id = (int)ThermaDrawing.ExifExtractor.PropertyTags.PropertyTagImageDescription;
 						item.Len = title.Length;
 						item.Value = title;
 						item.Type = 2; // ascii array
@@ -82,7 +82,7 @@ namespace VALVOBEX.QuickReport.Controls
 						item = this.Image.PropertyItems[1];
 						// The second tag stores UTF-16 bytes, so "AB" becomes 4 bytes.
 						title = Encoding.Unicode.GetBytes(value);
-						item.Id = 0x9C9C; // Image description
+						item.Id = (int)ThermaDrawing.ExifExtractor.PropertyTags.PropertyTagXPComment; // Image description
 						item.Len = title.Length;
 						item.Value = title;
 						item.Type = 1;    // unsigned char array
