@@ -145,7 +145,7 @@ namespace VALVOBEX.QuickReport
         }
 
         /// <summary>
-        /// Processes OnDeviceArrival in Form1. Checks if an MSD camera has connected 
+        /// Processes OnDeviceArrival in FormMain. Checks if an MSD camera has connected 
         /// </summary>
         public void DeviceArrival(System.Windows.Forms.Message m)
         {

@@ -885,8 +885,8 @@ namespace VALVOBEX.QuickReport
 			FormExcelExport form = new FormExcelExport((IRSDK)m_IRViewer.IRSDK);
 			if(form.ShowDialog() == DialogResult.OK)
 			{
-				int noObjectParameters = form.ExportObjectParameters? 1: 0;
-				int noTextComments = form.ExportTextComments? 1: 0;
+				int exportObjectParameters = form.ExportObjectParameters? 1: 0;
+				int exportTextComments = form.ExportTextComments? 1: 0;
 
 				try
 				{
@@ -908,13 +908,13 @@ namespace VALVOBEX.QuickReport
 					if(form.ExportImage)
 					{
 						IImage image = (IImage)m_IRViewer.IRSDK;
-						image.SaveAsCSV(separator, 1, noObjectParameters, noTextComments, tmpFile);
+						image.SaveAsCSV(separator, 1, exportObjectParameters, exportTextComments, tmpFile);
 					}
 					else
 					{
 						int measurementID = form.ExportMeasurementID;
 						IMeasurement measurement = (IMeasurement)m_IRViewer.IRSDK;
-						measurement.SaveAsCSV(measurementID, separator, 1, noObjectParameters, noTextComments, tmpFile);
+						measurement.SaveAsCSV(measurementID, separator, 1, exportObjectParameters, exportTextComments, tmpFile);
 					}
 
 					// English parameter labels in the SDK output are swapped for localized text

@@ -315,7 +315,7 @@ namespace VALVOBEX.QuickReport
 			// RegisterWindowMessage gives the same id to every process that registers the same
 			// name, which lets another program send this tool message.
 			wmT3ToolMessage = DllImports.RegisterWindowMessageApi("T3ToolMessage");
-			uint QVLangMessage = DllImports.RegisterWindowMessageApi("QVLangMessage");
+			DllImports.RegisterWindowMessageApi("QVLangMessage");
 
             Log.LogEvent(Level.Info, "<-- FormMain ctor");
         }
