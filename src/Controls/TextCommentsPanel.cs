@@ -363,12 +363,7 @@ namespace VALVOBEX.QuickReport.Controls
 		/// </summary>
 		public void InitializePanel(IRSDKLib.ITextComment textcmtInterface)
 		{
-			inlineListView.Items.Clear();
-			foreach( TextComment textComment in m_textComments )
-			{
-                textComment.Dispose();
-			}
-            m_textComments.Clear();
+			ClearPanel();
 			int count = textcmtInterface.Count;
 			m_textComments.Clear();
 			for(int i=0;i<count;i++)
@@ -403,7 +398,8 @@ namespace VALVOBEX.QuickReport.Controls
 		}
 
 		/// <summary>
-		/// Disposes the comment objects, as InitializePanel does, but does not reset Modified.
+		/// Removes the rows and disposes the comment objects; unlike InitializePanel, it does not
+		/// reset Modified.
 		/// </summary>
 		public void ClearPanel()
 		{
