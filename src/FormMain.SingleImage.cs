@@ -393,6 +393,7 @@ namespace VALVOBEX.QuickReport
                 string imagePath = m_fileView.GetListItem(m_currentSingleImage).Path;
                 // Image descriptions are for jpg images, whatever the case of their extension.
                 string extension = Path.GetExtension(imagePath).ToLower();
+                bool isJpg = extension == ".jpg" || extension == ".jpeg";
 
                 // Immaterial what kind of image it is
                 m_measurementPanel.ClearPanel();
@@ -442,7 +443,7 @@ namespace VALVOBEX.QuickReport
                     }
 
                     // Image description only for jpg images
-                    if (extension == ".jpg" || extension == ".jpeg") {
+                    if (isJpg) {
                         m_imageDescriptionPanel.Visible = true;
                         m_imageDescriptionPanel.Refresh();
                     } else {
@@ -474,7 +475,7 @@ namespace VALVOBEX.QuickReport
                     // Cleared first so a non-jpg IR image does not show the previous image's
                     // description.
                     m_imageDescriptionPanel.ClearDescription();
-                    if (extension == ".jpg" || extension == ".jpeg") {
+                    if (isJpg) {
                         m_imageDescriptionPanel.InitializePanelFromIR((IRSDKLib.ITextComment)m_IRViewer.IRSDK);
                     }
 
@@ -512,7 +513,7 @@ namespace VALVOBEX.QuickReport
                     m_measurementPanel.Visible = false;
 
                     // ImageDescriptionPanel only for jpg images
-                    if (extension == ".jpg" || extension == ".jpeg") {
+                    if (isJpg) {
                         m_imageDescriptionPanel.Visible = true;
                         m_imageDescriptionPanel.Refresh();
                         m_imageDescriptionPanel.InitializePanelFromPhoto(m_photoViewer.ImageDescription);
