@@ -1,6 +1,5 @@
 using System;
 using System.Drawing;
-using System.IO;
 using System.Windows.Forms;
 using VALVOBEX.QuickReport.Properties;
 using Valvobex.Reports;
@@ -75,9 +74,7 @@ namespace VALVOBEX.QuickReport
 			// stream stays open. The default logo comes from Logo.GetDefaultLogo instead.
 			if (Logo.UseCustomLogo())
 			{
-				using (Stream myStream = File.Open(Logo.GetCustomLogoPath(), FileMode.Open))
-				using (Image image = Image.FromStream(myStream))
-					pictureBoxLogo.Image = new Bitmap(image);
+				pictureBoxLogo.Image = Logo.LoadBitmapCopy(Logo.GetCustomLogoPath());
 			}
 			else
 			{

@@ -141,11 +141,7 @@ namespace VALVOBEX.QuickReport
 				// The copy is always named logo.dat whatever the source format. The preview shows
 				// a bitmap of that copy, which needs neither the stream nor the file.
 				File.Copy(filename,saveFilename,true);
-				stream = File.Open(saveFilename, FileMode.Open);
-				Image imgSaved = Image.FromStream(stream);
-				pictureBoxPreview.Image = new Bitmap(imgSaved);
-				imgSaved.Dispose();
-				stream.Dispose();
+				pictureBoxPreview.Image = LoadBitmapCopy(saveFilename);
 				}
 				catch
 				{
@@ -179,13 +175,7 @@ namespace VALVOBEX.QuickReport
 
 				pictureBoxPreview.Image.Save(saveFilename);
 
-				Stream stream;
-
-				stream = File.Open(saveFilename, FileMode.Open);
-				Image imgSaved = Image.FromStream(stream);
-				pictureBoxPreview.Image = new Bitmap(imgSaved);
-				imgSaved.Dispose();
-				stream.Dispose();
+				pictureBoxPreview.Image = LoadBitmapCopy(saveFilename);
 				preImg.Dispose();
 			}
 			catch
@@ -197,6 +187,16 @@ namespace VALVOBEX.QuickReport
 			}
 			return string.Empty;
 		}
+		/// <summary>
+		/// A bitmap copy of the picture in the file, which keeps neither the file nor a stream open.
+		/// </summary>
+		public static Image LoadBitmapCopy(string filename)
+		{
+			using (Stream stream = File.Open(filename, FileMode.Open))
+			using (Image image = Image.FromStream(stream))
+				return new Bitmap(image);
+		}
+
 		public static string GetLogoFilename()
 		{
 			string appFolder = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + @"\VALVOBEX Systems\QuickReport";
